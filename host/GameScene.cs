@@ -1,0 +1,171 @@
+// The host's scene: what Unity's scene files would hold. Every game script once, wired as its inspector fields say.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class GameScene
+{
+	public static readonly string[] Games = { "DinoSafariGame", "Safari4x4Game", "Dino2Game", "Safari2Game", "IceAgeGame", "TrophyHuntGame", "AssassinGame", "ZombieFortress", "ZombieDinoGame", "ZombieIceAgeGame", "ZombieSafariGame", "ZombieTrophyGame" };
+	public static readonly string[] Editions = { "FreeVersion", "AndroidVersion", "KindleVersion", "AmazonVersion", "AmazonTVVersion", "AndroidTVVersion", "TVVersion", "LowVersion" };
+	// Arrays with no length in their declaration get the length their loops read.
+	const int DefaultArrayLength = 100;
+	static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> {
+		{ "ShopBuyChoiceObj", 72 }, { "MapGCObj", 40 }, { "HumanSpawnTransform", 280 }, { "DinoSpawnTransform", 140 },
+	};
+	static readonly Dictionary<Type, string> Tags = new Dictionary<Type, string> {
+		{ typeof(LoadMainLoop), "LoadingMainLoop" }, { typeof(MenuMainLoop), "MenuMainLoop" }, { typeof(GameControlScripts), "AreaParts" },
+		{ typeof(SceneController), "SceneController" }, { typeof(SceneCharacters), "SceneCharacters" }, { typeof(TutorialZombies), "TutorialZombies" },
+		{ typeof(IceAgeIslandMainLoop), "AreaOffTutorial" }, { typeof(AIHumanCharacterController), "HumanAI" }, { typeof(GunAimer), "Ranger" },
+	};
+	// Field names that stand for the ranger himself in every script.
+	static readonly HashSet<string> RangerNames = new HashSet<string> { "HumanObj", "HumanTransform", "Ranger", "RangerTransform", "RangerObj" };
+
+	public string Game;
+	public GameObject Root;
+	public GameObject RangerObj;
+	public Dictionary<Type, MonoBehaviour> Scripts = new Dictionary<Type, MonoBehaviour>();
+	Dictionary<string, object> shared = new Dictionary<string, object>();
+	HashSet<object> placeholders = new HashSet<object>();
+
+	public T Get<T>() where T : MonoBehaviour { return (T)Scripts[typeof(T)]; }
+
+	public static GameScene Build(string game, IEnumerable<string> flags)
+	{
+		if (game == null) game = Games[0];
+		if (Array.IndexOf(Games, game) < 0) throw new ArgumentException("unknown game " + game + "; one of: " + string.Join(", ", Games));
+		foreach (string flag in flags)
+		{
+			if (Array.IndexOf(Editions, flag) < 0) throw new ArgumentException("unknown flag " + flag + "; one of: " + string.Join(", ", Editions));
+		}
+		Engine.Reset();
+		Rewired.ReInput.Reset();
+		ETCInput.Reset();
+		ChartboostSDK.Chartboost.Reset();
+		GameScene scene = new GameScene();
+		scene.Game = game;
+		scene.Root = new GameObject("Scene");
+		scene.Root.SetActive(false);
+		scene.CreateScripts();
+		LoadMainLoop load = scene.Get<LoadMainLoop>();
+		SetFlag(load, game);
+		if (game.StartsWith("Zombie")) load.ZombieGame = true;
+		foreach (string flag in flags) SetFlag(load, flag);
+		scene.Wire();
+		scene.Root.SetActive(true);
+		return scene;
+	}
+
+	static void SetFlag(object target, string name)
+	{
+		target.GetType().GetField(name).SetValue(target, true);
+	}
+
+	void CreateScripts()
+	{
+		RangerObj = new GameObject("Ranger");
+		RangerObj.transform.parent = Root.transform;
+		RangerObj.AddComponent<CharacterController>();
+		foreach (string name in RangerNames) shared[name] = RangerObj;
+		foreach (Type type in typeof(MainLoop).Assembly.GetTypes())
+		{
+			if (!type.IsSubclassOf(typeof(MonoBehaviour)) || type.IsAbstract) continue;
+			GameObject obj = type == typeof(GunAimer) ? RangerObj : new GameObject(type.Name);
+			if (obj != RangerObj) obj.transform.parent = Root.transform;
+			string tag;
+			if (Tags.TryGetValue(type, out tag)) obj.tag = tag;
+			Scripts[type] = (MonoBehaviour)obj.AddComponent(type);
+		}
+	}
+
+	void Wire()
+	{
+		foreach (MonoBehaviour script in Scripts.Values)
+		{
+			foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (field.IsDefined(typeof(HideInInspectorAttribute), false) && !field.FieldType.IsArray && field.FieldType != typeof(string)) continue;
+				Fill(script, field);
+			}
+		}
+		WireByHand();
+	}
+
+	// A field as Unity's inspector would leave it: strings never null, arrays sized, references to the scene's one instance or a placeholder.
+	void Fill(MonoBehaviour script, FieldInfo field)
+	{
+		Type type = field.FieldType;
+		object value = field.GetValue(script);
+		if (type == typeof(string))
+		{
+			if (value == null) field.SetValue(script, "");
+			return;
+		}
+		if (type.IsArray)
+		{
+			Type element = type.GetElementType();
+			Array array = (Array)value;
+			if (array == null || array.Length == 0)
+			{
+				int length;
+				if (!ArrayLengths.TryGetValue(field.Name, out length)) length = DefaultArrayLength;
+				array = Array.CreateInstance(element, length);
+				field.SetValue(script, array);
+			}
+			for (int i = 0; i < array.Length; i++)
+			{
+				if (element == typeof(string) && array.GetValue(i) == null) array.SetValue("", i);
+				else if (array.GetValue(i) == null && IsReference(element)) array.SetValue(Reference(script, element, field.Name + "[" + i + "]"), i);
+			}
+			return;
+		}
+		if (value == null && IsReference(type)) field.SetValue(script, Reference(script, type, field.Name));
+	}
+
+	static bool IsReference(Type type) { return typeof(UnityEngine.Object).IsAssignableFrom(type); }
+
+	object Reference(MonoBehaviour owner, Type type, string name)
+	{
+		MonoBehaviour script;
+		if (Scripts.TryGetValue(type, out script)) return script;
+		object obj;
+		if (!shared.TryGetValue(name, out obj))
+		{
+			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+			{
+				GameObject placeholder = new GameObject(name);
+				placeholder.transform.parent = owner.transform;
+				// Pop-up GUI starts hidden; the code shows it.
+				if (name.Contains("GUI")) placeholder.SetActive(false);
+				placeholders.Add(placeholder);
+				obj = placeholder;
+			}
+			else
+			{
+				UnityEngine.Object asset = type == typeof(Material) ? new Material((Material)null) : (UnityEngine.Object)Activator.CreateInstance(type);
+				asset.name = name;
+				return asset;
+			}
+			shared[name] = obj;
+		}
+		return As((GameObject)obj, type);
+	}
+
+	static object As(GameObject obj, Type type)
+	{
+		if (type == typeof(GameObject)) return obj;
+		if (type == typeof(Transform)) return obj.transform;
+		Component component = (Component)obj.GetComponent(type);
+		if (component == null) component = obj.AddComponent(type);
+		return component;
+	}
+
+	public string Describe()
+	{
+		return Game + " with " + Scripts.Count + " scripts";
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DayNight : MonoBehaviour
+{
+	public float timeInHours;
+
+	public void ResetTimeofDay()
+	{
+	}
+}

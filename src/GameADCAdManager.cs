@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class GameADCAdManager : MonoBehaviour
+{
+	public bool VideoAvailable;
+
+	public void PlayDieVideoAd()
+	{
+	}
+}

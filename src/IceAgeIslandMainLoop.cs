@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class IceAgeIslandMainLoop : MonoBehaviour
+{
+	public void TutorialOff()
+	{
+	}
+
+	public void TutorialOn()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LanguageChange : MonoBehaviour
+{
+	public void UpdateMe(int n)
+	{
+	}
+}

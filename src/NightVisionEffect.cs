@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NightVisionEffect : MonoBehaviour
+{
+	public void GooglesOn()
+	{
+		enabled = true;
+	}
+}

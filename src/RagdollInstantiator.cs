@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class RagdollInstantiator : MonoBehaviour
+{
+	public void DestroyDie()
+	{
+	}
+
+	public void Die()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TVControls : MonoBehaviour
+{
+	public void AllOff()
+	{
+	}
+}

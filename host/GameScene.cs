@@ -13,21 +13,30 @@ public partial class GameScene
 	public static readonly string[] Games = { "DinoSafariGame", "Safari4x4Game", "Dino2Game", "Safari2Game", "IceAgeGame", "TrophyHuntGame", "AssassinGame", "ZombieFortress", "ZombieDinoGame", "ZombieIceAgeGame", "ZombieSafariGame", "ZombieTrophyGame" };
 	public static readonly string[] Editions = { "FreeVersion", "AndroidVersion", "KindleVersion", "AmazonVersion", "AmazonTVVersion", "AndroidTVVersion", "TVVersion", "LowVersion" };
 	// Arrays with no length in their declaration get the length their loops read.
-	const int DefaultArrayLength = 100;
+	const int DefaultArrayLength = 140;
 	static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> {
-		{ "ShopBuyChoiceObj", 72 }, { "MapGCObj", 40 }, { "HumanSpawnTransform", 280 }, { "DinoSpawnTransform", 140 },
+		{ "ShopBuyChoiceObj", 72 }, { "MapGCObj", 40 }, { "HumanSpawnTransform", 280 }, { "DinoSpawnTransform", 140 }, { "SpawnTransform", 140 },
 	};
 	static readonly Dictionary<Type, string> Tags = new Dictionary<Type, string> {
 		{ typeof(LoadMainLoop), "LoadingMainLoop" }, { typeof(MenuMainLoop), "MenuMainLoop" }, { typeof(GameControlScripts), "AreaParts" },
 		{ typeof(SceneController), "SceneController" }, { typeof(SceneCharacters), "SceneCharacters" }, { typeof(TutorialZombies), "TutorialZombies" },
-		{ typeof(IceAgeIslandMainLoop), "AreaOffTutorial" }, { typeof(AIHumanCharacterController), "HumanAI" }, { typeof(GunAimer), "Ranger" },
+		{ typeof(IceAgeIslandMainLoop), "AreaOffTutorial" }, { typeof(AIHumanCharacterController), "HumanAI" },
 	};
-	// Field names that stand for the ranger himself in every script.
-	static readonly HashSet<string> RangerNames = new HashSet<string> { "HumanObj", "HumanTransform", "Ranger", "RangerTransform", "RangerObj" };
+	// Field names that stand for one thing in every script: the ranger himself, the game camera, the animals' root.
+	static readonly string[] RangerNames = { "HumanObj", "HumanTransform", "Ranger", "RangerTransform", "RangerObj" };
+	static readonly string[] CameraNames = { "OurCamera", "OurCameraObj", "GameCamera", "GameCameraTransform", "CameraObj", "CameraTransform", "OurCameraTransform" };
+	static readonly string[] AnimalRootNames = { "AnimalsObj" };
+	// Scripts that sit on the animals' root, several a species: their other fields are their own.
+	static readonly Type[] AnimalTypes = { typeof(AIBrontosaurusController), typeof(AICanyonCharacterController), typeof(AIFlamingoCharacterController),
+		typeof(AIMeerkatCharacterController), typeof(AIMonkeyCharacterController), typeof(AIPteradactylCharacterController), typeof(AIPythonCharacterController),
+		typeof(AIScarabCharacterController), typeof(AIZombieController), typeof(AITestBox) };
+	static readonly Dictionary<Type, string> Names = new Dictionary<Type, string> { { typeof(AIPortalMirror), "PortalMirror" } };
 
 	public string Game;
 	public GameObject Root;
 	public GameObject RangerObj;
+	public GameObject CameraObj;
+	public GameObject AnimalsObj;
 	public Dictionary<Type, MonoBehaviour> Scripts = new Dictionary<Type, MonoBehaviour>();
 	Dictionary<string, object> shared = new Dictionary<string, object>();
 	HashSet<object> placeholders = new HashSet<object>();
@@ -67,24 +76,50 @@ public partial class GameScene
 
 	void CreateScripts()
 	{
-		RangerObj = new GameObject("Ranger");
-		RangerObj.transform.parent = Root.transform;
+		RangerObj = Home("Ranger", "Ranger", RangerNames);
 		RangerObj.AddComponent<CharacterController>();
-		foreach (string name in RangerNames) shared[name] = RangerObj;
+		CameraObj = Home("Main Camera", "MainCamera", CameraNames);
+		CameraObj.AddComponent<Camera>();
+		AnimalsObj = Home("AnimalsObj", "AnimalParent", AnimalRootNames);
 		foreach (Type type in typeof(MainLoop).Assembly.GetTypes())
 		{
 			if (!type.IsSubclassOf(typeof(MonoBehaviour)) || type.IsAbstract) continue;
-			GameObject obj = type == typeof(GunAimer) ? RangerObj : new GameObject(type.Name);
-			if (obj != RangerObj) obj.transform.parent = Root.transform;
+			GameObject obj;
+			if (type == typeof(GunAimer)) obj = RangerObj;
+			else if (type == typeof(ShooterGameCamera)) obj = CameraObj;
+			else
+			{
+				string name;
+				obj = new GameObject(Names.TryGetValue(type, out name) ? name : type.Name);
+				obj.transform.parent = Array.IndexOf(AnimalTypes, type) >= 0 ? AnimalsObj.transform : Root.transform;
+			}
 			string tag;
 			if (Tags.TryGetValue(type, out tag)) obj.tag = tag;
 			Scripts[type] = (MonoBehaviour)obj.AddComponent(type);
 		}
 	}
 
+	GameObject Home(string name, string tag, string[] fieldNames)
+	{
+		GameObject obj = new GameObject(name);
+		obj.tag = tag;
+		obj.transform.parent = Root.transform;
+		foreach (string fieldName in fieldNames) shared[fieldName] = obj;
+		return obj;
+	}
+
 	void Wire()
 	{
+		List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		foreach (MonoBehaviour script in Scripts.Values)
+		{
+			if (Array.IndexOf(AnimalTypes, script.GetType()) < 0) scripts.Add(script);
+		}
+		foreach (MonoBehaviour script in Scripts.Values)
+		{
+			if (Array.IndexOf(AnimalTypes, script.GetType()) >= 0) scripts.Add(script);
+		}
+		foreach (MonoBehaviour script in scripts)
 		{
 			foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
@@ -109,11 +144,13 @@ public partial class GameScene
 		{
 			Type element = type.GetElementType();
 			Array array = (Array)value;
-			if (array == null || array.Length == 0)
+			int length;
+			if (!ArrayLengths.TryGetValue(field.Name, out length)) length = array == null || array.Length == 0 ? DefaultArrayLength : array.Length;
+			if (array == null || array.Length < length)
 			{
-				int length;
-				if (!ArrayLengths.TryGetValue(field.Name, out length)) length = DefaultArrayLength;
-				array = Array.CreateInstance(element, length);
+				Array sized = Array.CreateInstance(element, length);
+				if (array != null) Array.Copy(array, sized, array.Length);
+				array = sized;
 				field.SetValue(script, array);
 			}
 			for (int i = 0; i < array.Length; i++)
@@ -133,6 +170,7 @@ public partial class GameScene
 		MonoBehaviour script;
 		if (Scripts.TryGetValue(type, out script)) return script;
 		object obj;
+		if (Array.IndexOf(AnimalTypes, owner.GetType()) >= 0 && !shared.ContainsKey(name)) name = owner.GetType().Name + "." + name;
 		if (!shared.TryGetValue(name, out obj))
 		{
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))

@@ -6,12 +6,33 @@ public partial class GameScene
 	// The island's map areas: engine scenes whose roots are blank placeholders, spread over the island.
 	public const int MapAreas = 31;
 	public const float MapAreaSpacing = 400f;
+	// Frames a GUI tween runs before it calls its finish method.
+	public const int TweenFrames = 30;
 
 	void WireByHand()
+	{
+		WireStart();
+		WireRanger();
+		WireAnimals();
+		WireZombies();
+		WireRides();
+		WireItems();
+		WireScreens();
+		WireTutorial();
+	}
+
+	// The loading screen, the menu, the fades and the map areas.
+	void WireStart()
 	{
 		GameObject menuUI = new GameObject("Menu UI");
 		menuUI.tag = "Menu UI";
 		menuUI.transform.parent = Root.transform;
+
+		FadeScript fade = Get<FadeScript>();
+		fade.FadeCanvasGroup = fade.gameObject.AddComponent<CanvasGroup>();
+		Get<MenuMainLoop>().FadeCanvasObj = fade.gameObject;
+		Get<GameControlScripts>().OurHumanCharacterController = RangerObj.GetComponent<CharacterController>();
+		Get<RagdollInstantiator>().BodyTransform = RangerObj.transform;
 
 		MainLoop main = Get<MainLoop>();
 		main.TutorialPartsObj.tag = "TutorialParts";
@@ -25,5 +46,33 @@ public partial class GameScene
 			area.transform.parent = Root.transform;
 			area.transform.position = main.MapArea[i].position;
 		}
+
+		Tween(main.SungaAwardTweenGUIObj, main, "AwardTweenerFinished");
+		Tween(main.SungaAwayTweenGUIObj, main, "AwayTweenerFinished");
+		Tween(main.BloodSlashGUIObj, main, "BloodFinished");
+		Tween(main.BloodSplashGUIObj, main, "BloodFinished");
+	}
+
+	// A GUI tween of the scene: when its object is shown, it runs and then calls its finish method.
+	public void Tween(GameObject target, MonoBehaviour receiver, string method, int frames = TweenFrames)
+	{
+		GameObject obj = new GameObject(target.name + " tween");
+		obj.transform.parent = Root.transform;
+		TweenFinish tween = obj.AddComponent<TweenFinish>();
+		tween.Target = target;
+		tween.Receiver = receiver;
+		tween.Method = method;
+		tween.Frames = frames;
+	}
+
+	// A placeholder array resized to the length its loops read.
+	public static T[] Resize<T>(T[] array, int length) where T : UnityEngine.Object
+	{
+		T[] sized = new T[length];
+		for (int i = 0; i < length; i++)
+		{
+			sized[i] = i < array.Length ? array[i] : (T)(object)UnityEngine.Object.Instantiate(array[0], Vector3.zero, Quaternion.identity);
+		}
+		return sized;
 	}
 }

@@ -1,10 +1,22 @@
 using UnityEngine;
 
+//the menu's AdColony wrapper: its rewarded video for the continue screen
 public class GameADCAdManager : MonoBehaviour
 {
 	public bool VideoAvailable;
+	public MainLoop OurDinoMainLoop;
+
+	public void Start()
+	{
+		VideoAvailable = AdColony.IsVideoAvailable();
+	}
 
 	public void PlayDieVideoAd()
 	{
+		if (VideoAvailable && AdColony.ShowVideo())
+		{
+			VideoAvailable = AdColony.IsVideoAvailable();
+			OurDinoMainLoop.DieVideoSuccuess();
+		}
 	}
 }

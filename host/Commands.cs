@@ -117,7 +117,10 @@ public partial class GameScene
 			}
 			ranger.rotation = Quaternion.LookRotation(new Vector3(way.x, 0f, way.z));
 			ranger.position = ranger.position + way;
+			Vector3 placed = ranger.position;
 			Frames(1);
+			// The game took him elsewhere (into the jeep, onto the zip line): the walk ends.
+			if (Mathf.Abs(ranger.position.x - placed.x) + Mathf.Abs(ranger.position.z - placed.z) > 0.01f) break;
 		}
 	}
 

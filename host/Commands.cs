@@ -141,9 +141,20 @@ public partial class GameScene
 			if (!obj.activeInHierarchy) continue;
 			Text label = obj.GetComponent<Text>();
 			if (label != null && label.text != "") text.Append("text ").Append(obj.name).Append(": ").Append(label.text).Append('\n');
-			else if (obj.name.Contains("GUI") || obj.name.Contains("Screen") || obj.name == "Menu UI") text.Append("shown ").Append(obj.name).Append('\n');
+			else if (Shown(obj.name)) text.Append("shown ").Append(obj.name).Append('\n');
 		}
 		return text.ToString();
+	}
+
+	static readonly string[] ScreenNames = { "GUIObj", "Screen", "Continue", "AdBanner", "Menu UI", "HelpObj", "Scroll" };
+
+	static bool Shown(string name)
+	{
+		foreach (string part in ScreenNames)
+		{
+			if (name.Contains(part) && !name.EndsWith(" tween")) return true;
+		}
+		return false;
 	}
 
 	// What the camera sees: active bodies near the ranger, with their distance and playing clip.

@@ -66,6 +66,8 @@ public partial class GameScene
 		foreach (string flag in flags) SetFlag(load, flag);
 		scene.Wire();
 		scene.Root.SetActive(true);
+		// The menu's first frame: every script's Start.
+		Engine.Step();
 		return scene;
 	}
 

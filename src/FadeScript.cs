@@ -4,7 +4,7 @@ using UnityEngine;
 public class FadeScript : MonoBehaviour
 {
 	public CanvasGroup FadeCanvasGroup;
-	public float FadeSpeed = 0.05f;
+	public float FadeSpeed = 0.02f;
 	public bool FadingBlack;
 	public bool FadingClear;
 	public bool ToMenu;

@@ -127,6 +127,8 @@ public partial class GameScene
 		Transform ranger = RangerObj.transform;
 		Vector3 flat = new Vector3(point.x - ranger.position.x, 0f, point.z - ranger.position.z);
 		if (flat.magnitude > 0f) ranger.rotation = Quaternion.LookRotation(flat);
+		// The camera settles behind him first.
+		Frames(1);
 		Camera camera = Camera.main;
 		if (camera != null) camera.transform.LookAt(point);
 		Frames(1);

@@ -2,39 +2,140 @@ using UnityEngine;
 
 public class ShooterGameCamera : MonoBehaviour
 {
+	[Header("Ranger")]
+	public Transform Ranger;
+	public Vector3 pivotOffset = new Vector3(0f, 1.5f, 0f);
+	public Vector3 camOffset = new Vector3(0f, 0.4f, -2.2f);
+	public float AimSensitivity = 0.5f;
+
+	[Header("Controls")]
+	public bool GamePaused;
+	public bool Tutorial;
+	public bool EasyControls;
+	public bool PadControls;
+	public bool InvertYOn;
+	public bool GyroOn;
+	public bool CompoundBowOn;
+
+	[Header("Rides")]
+	public bool CanJeepDrive;
+	public bool HorseRide;
 	public bool BikeRide;
 	public bool BoatRide;
+
+	[Header("Jeep")]
+	public Transform SmoothFollowJeepTarget;
+	public float SmoothFollowJeepHeight;
+	public float SmoothFollowJeepDistance;
+	public float SmoothFollowJeepDamping = 0.2f;
 	public bool CameraJeepZoom;
 	public bool CameraJeepZoomOut;
-	public bool CanJeepDrive;
-	public bool CompoundBowOn;
-	public bool EasyControls;
-	public bool GamePaused;
-	public bool GyroOn;
-	public bool HorseRide;
 	public bool InJeepRifleCam;
-	public bool InvertYOn;
-	public bool PadControls;
-	public float SmoothFollowJeepDistance;
-	public float SmoothFollowJeepHeight;
-	public Transform SmoothFollowJeepTarget;
-	public bool Tutorial;
-	public float ZoomLength;
-	public Vector3 camOffset;
+	public float ZoomLength = 60f;
+	public int ZoomFrames = 30;
+	public int ZoomCount;
+	public GameObject ZoomScopeImage;
 
-	public void AimSensitivityUpdate()
+	[Header("Outside Scripts")]
+	public CarMain OurCarMain;
+	public Camera OurCamera;
+
+	Vector3 angles;
+	Vector3 jeepFollowPosition;
+
+	public void LateUpdate()
 	{
+		if (GamePaused)
+		{
+			return;
+		}
+
+		if (CanJeepDrive)
+		{
+			JeepCamera();
+			return;
+		}
+
+		// Behind the ranger, keeping the aim's height
+		angles = transform.eulerAngles;
+		transform.rotation = Quaternion.Euler(angles.x, Ranger.eulerAngles.y, 0f);
+		transform.position = Ranger.position + pivotOffset + Quaternion.Euler(0f, Ranger.eulerAngles.y, 0f) * camOffset;
+	}
+
+	public void JeepCamera()
+	{
+		// Behind the jeep
+		jeepFollowPosition = SmoothFollowJeepTarget.position - Quaternion.Euler(0f, SmoothFollowJeepTarget.eulerAngles.y, 0f) * Vector3.forward * SmoothFollowJeepDistance;
+		jeepFollowPosition.y = SmoothFollowJeepTarget.position.y + SmoothFollowJeepHeight;
+
+		// To the rifle
+		if (CameraJeepZoom)
+		{
+			ZoomCount++;
+			transform.position = Vector3.Lerp(transform.position, SmoothFollowJeepTarget.position, 1f / (ZoomFrames - ZoomCount + 1));
+			transform.rotation = Quaternion.Slerp(transform.rotation, SmoothFollowJeepTarget.rotation, 1f / (ZoomFrames - ZoomCount + 1));
+			if (ZoomCount >= ZoomFrames)
+			{
+				ZoomInEnd();
+			}
+			return;
+		}
+
+		if (InJeepRifleCam)
+		{
+			transform.position = SmoothFollowJeepTarget.position;
+			transform.rotation = SmoothFollowJeepTarget.rotation;
+			return;
+		}
+
+		// And back
+		if (CameraJeepZoomOut)
+		{
+			SmoothFollowJeepTarget = OurCarMain.JeepTransform;
+			ZoomCount++;
+			transform.position = Vector3.Lerp(transform.position, jeepFollowPosition, 1f / (ZoomFrames - ZoomCount + 1));
+			OurCamera.fieldOfView = ZoomLength;
+			if (ZoomCount >= ZoomFrames)
+			{
+				CameraJeepZoomOut = false;
+				ZoomCount = 0;
+			}
+		}
+		else
+		{
+			transform.position = Vector3.Lerp(transform.position, jeepFollowPosition, SmoothFollowJeepDamping);
+		}
+		transform.LookAt(SmoothFollowJeepTarget);
+	}
+
+	public void ZoomInEnd()
+	{
+		CameraJeepZoom = false;
+		ZoomCount = 0;
+		InJeepRifleCam = true;
+		transform.position = SmoothFollowJeepTarget.position;
+		transform.rotation = SmoothFollowJeepTarget.rotation;
+		ZoomScopeImage.SetActive(true);
 	}
 
 	public void Restart()
 	{
+		CameraJeepZoom = false;
+		CameraJeepZoomOut = false;
+		InJeepRifleCam = false;
+		ZoomCount = 0;
+		SmoothFollowJeepTarget = OurCarMain.JeepTransform;
+
+		transform.rotation = Quaternion.Euler(0f, Ranger.eulerAngles.y, 0f);
+		transform.position = Ranger.position + pivotOffset + Quaternion.Euler(0f, Ranger.eulerAngles.y, 0f) * camOffset;
+	}
+
+	public void AimSensitivityUpdate()
+	{
+		AimSensitivity = PlayerPrefs.GetFloat("ControlsSlider");
 	}
 
 	public void UpdateControls()
-	{
-	}
-
-	public void ZoomInEnd()
 	{
 	}
 }

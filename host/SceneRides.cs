@@ -4,11 +4,11 @@ using UnityStandardAssets.Vehicles.Car;
 
 public partial class GameScene
 {
-	// The island's ground layer: what the jeep's exit test looks for below the door.
-	public const int TerrainLayer = 8;
 	// The shop's rides: jeep, bike, horse, boat, unlimited gas.
 	static readonly int[] RideShopItems = { 6, 17, 35, 40, 68 };
-	public static readonly Vector3 JeepStart = new Vector3(30f, 0f, 10f);
+	// The jeep waits off the spawn grids, facing north; a pond lies behind it.
+	public static readonly Vector3 JeepStart = new Vector3(-150f, 0f, 150f);
+	public static readonly Vector3 PondPosition = new Vector3(-150f, 0f, 125f);
 
 	void WireRides()
 	{
@@ -25,19 +25,11 @@ public partial class GameScene
 		// The rides are shown after the tutorial.
 		main.VehiclesObj.SetActive(false);
 
-		// The island's ground, below the jeep wherever it drives.
-		GameObject ground = new GameObject("Terrain");
-		ground.transform.parent = Root.transform;
-		ground.layer = TerrainLayer;
-		ground.transform.position = new Vector3(1000f, -0.5f, 1000f);
-		ground.transform.localScale = new Vector3(2400f, 1f, 2400f);
-		ground.AddComponent<BoxCollider>();
-
 		// A pond: the jeep splashes through it.
 		GameObject water = new GameObject("Water");
 		water.transform.parent = Root.transform;
 		water.tag = "Water";
-		water.transform.position = new Vector3(30f, 0f, 60f);
+		water.transform.position = PondPosition;
 		water.transform.localScale = new Vector3(20f, 0.6f, 20f);
 		water.AddComponent<BoxCollider>().isTrigger = true;
 
@@ -53,17 +45,18 @@ public partial class GameScene
 		car.CarController = Rehome(car.CarController, jeep);
 		car.JeepNavMeshAgent = Rehome(car.JeepNavMeshAgent, jeep);
 		car.JeepNavMeshAgent.speed = 8f;
-		car.ExitLayerMask = 1 << TerrainLayer;
+		// The island's ground (the Default layer) is what the exit test looks for below the door.
+		car.ExitLayerMask = 1;
 		car.BulletLayerMask = Physics.DefaultRaycastLayers;
 		car.FarClipPlaneMax = 70f;
 
 		// Seat, rifle camera points and water detector ride with the jeep.
 		Place(car.JeepHumanInsideTrans, jeep, new Vector3(-0.4f, 0.8f, 0f));
 		Place(car.JeepWaterDetectTrans, jeep, new Vector3(0f, 1f, 0f));
-		Place(car.CameraRifleBackTransform, jeep, new Vector3(0f, 3f, -6f));
-		Place(car.CameraRifleFrontTransform, jeep, new Vector3(0f, 2.2f, 0.3f));
-		Place(car.CameraRifleFocusTransform, jeep, new Vector3(0f, 2.2f, 0.3f));
-		Get<ShooterGameCamera>().SmoothFollowJeepTarget = car.JeepTransform;
+		// The rifle stands over the windscreen; from the back seat (the driver steering) it looks through it.
+		Place(car.CameraRifleBackTransform, jeep, new Vector3(0f, 1.3f, -1.2f));
+		Place(car.CameraRifleFrontTransform, jeep, new Vector3(0f, 1.8f, 0.3f));
+		Place(car.CameraRifleFocusTransform, jeep, new Vector3(0f, 1.8f, 0.3f));
 
 		// The windscreen: its outer and inner glass are what a shot from outside or from the rifle hits.
 		Place(car.JeepWindScreenObj.transform, jeep, new Vector3(0f, 1.3f, 0.9f));
@@ -96,15 +89,15 @@ public partial class GameScene
 		BikeMain bike = Get<BikeMain>();
 		bike.BikeAllObj.transform.parent = main.VehiclesObj.transform;
 		bike.BikeTransform.parent = bike.BikeAllObj.transform;
-		bike.BikeStartTransform.position = new Vector3(40f, 0f, 10f);
+		bike.BikeStartTransform.position = JeepStart + new Vector3(10f, 0f, 0f);
 
 		RiverBoatMain boat = Get<RiverBoatMain>();
 		boat.BoatAllObj.transform.parent = main.VehiclesObj.transform;
 		boat.BoatTransform.parent = boat.BoatAllObj.transform;
-		boat.BoatStartTransform.position = new Vector3(30f, 0f, 70f);
+		boat.BoatStartTransform.position = PondPosition;
 
 		AHorseCharacterController horse = Get<AHorseCharacterController>();
-		horse.transform.position = new Vector3(20f, 0f, 30f);
+		horse.transform.position = JeepStart + new Vector3(-20f, 0f, 20f);
 		horse.HorseNavAgent = Rehome(horse.HorseNavAgent, horse.gameObject);
 		horse.HorseNavAgent.speed = 6f;
 		horse.HorseNavAgent.stoppingDistance = 4.25f;

@@ -14,8 +14,10 @@ public class RideTests : TestScene
 		if (bought) PlayerPrefs.SetInt("ShopSQBought6", 1);
 		scene = Start(game);
 		scene.Click("MenuMainLoop.Play");
-		// The bottle's scroll, should he start beside it, is closed.
-		scene.Click("AIHumanCharacterController.TweetCloseClicked");
+		// Paused and resumed: whatever opened on the first frame (the bottle by him) is closed.
+		scene.Click("NGUIMessages.PauseClicked");
+		scene.Frames(35);
+		scene.Click("NGUIMessages.PauseResumeClicked");
 		scene.Frames(35);
 		car = scene.Get<CarMain>();
 		human = scene.Get<AIHumanCharacterController>();
@@ -118,5 +120,117 @@ public class RideTests : TestScene
 		Assert.False(car.JeepEnterCounterObj.activeSelf);
 		Assert.True(human.RangerInJeep);
 		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void YTakesTheRifleZoomsAndAFiresThreeRoundsNearFarAndPast95Metres()
+	{
+		Play();
+		WalkUpToTheJeep();
+		Transform box = scene.Get<AITestBox>().AnimalRigidbody.transform;
+		scene.Command("press Y");
+		scene.Frames(35);
+		Assert.True(car.DisplayScope);
+		Assert.True(scene.Get<ShooterGameCamera>().InJeepRifleCam);
+		Assert.True(car.ZoomScopeImage.activeSelf);
+		scene.Command("axis Vertical 1");
+		scene.Frames(30);
+		scene.Command("axis Vertical 0");
+		Assert.InRange(scene.CameraObj.GetComponent<Camera>().fieldOfView, 40f, 44f);
+
+		// An animal 20 m ahead: hit at once.
+		box.position = scene.CameraObj.transform.position + car.JeepTransform.forward * 20f;
+		scene.Command("press A");
+		Assert.Contains("Hit Animal ------------------------------", Log);
+		Assert.False(car.BulletFiring);
+		Assert.Equal(2, car.JeepRifleBulletsNo);
+
+		// 60 m ahead: the bullet camera rides to it.
+		Log.Clear();
+		box.position = scene.CameraObj.transform.position + car.JeepTransform.forward * 60f;
+		scene.Frames(15);
+		scene.Command("press A");
+		Assert.True(car.BulletFiring);
+		Assert.False(scene.CameraObj.activeSelf);
+		scene.Frames(30);
+		Assert.Contains("Hit Animal ------------------------------", Log);
+		Assert.True(scene.CameraObj.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("TrophyEmblemDataAmount7"));
+
+		// Nothing ahead: it flies to 175 m, and past 95 m counts trophy 7; the rifle reloads.
+		box.position = new Vector3(0f, -50f, 0f);
+		scene.Frames(15);
+		scene.Command("press A");
+		Assert.Equal(3, car.JeepRifleBulletsNo);
+		scene.Frames(80);
+		Assert.False(car.BulletFiring);
+		Assert.Equal(1, PlayerPrefs.GetInt("TrophyEmblemDataAmount7"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Theory]
+	[InlineData("DinoSafariGame")]
+	[InlineData("Safari4x4Game")]
+	public void TheDriverDrivesFromSpawnToSpawnUntilStoppedOrPaused(string game)
+	{
+		Play(game);
+		scene.Frames(35);
+		Assert.True(car.DriverSteerGUIObj.activeSelf);
+		scene.Command("press X");
+		Assert.True(car.DriverSteer);
+		Assert.True(car.BrakeGoGUIObj.activeSelf);
+		scene.Command("press X");
+		Assert.True(car.BrakeStopGUIObj.activeSelf);
+		Vector3 start = car.JeepTransform.position;
+		Vector3 goal = car.JeepNavMeshAgent.destination;
+		Assert.True(Vector3.Distance(start, goal) >= 40f);
+		scene.Frames(30);
+		Assert.InRange(Vector3.Distance(start, car.JeepTransform.position), 7f, 9f);
+
+		scene.Command("press X");
+		Assert.True(car.BrakeGoGUIObj.activeSelf);
+		Vector3 stopped = car.JeepTransform.position;
+		scene.Frames(30);
+		Assert.Equal(stopped, car.JeepTransform.position);
+
+		scene.Command("press X");
+		scene.Click("NGUIMessages.PauseClicked");
+		stopped = car.JeepTransform.position;
+		scene.Frames(30);
+		Assert.Equal(stopped, car.JeepTransform.position);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void FromTheBackSeatAShotSmashesTheWindscreenAndCosts5XP()
+	{
+		PlayerPrefs.SetFloat("XPBarFloatNo", 20f);
+		PlayerPrefs.SetInt("XPBarNoAmount", 20);
+		Play("DinoSafariGame");
+		scene.Frames(35);
+		scene.Command("press X");
+		scene.Command("press A");
+		Assert.False(car.JeepWindScreenObj.activeSelf);
+		Assert.Equal("-5XP", scene.Get<MainLoop>().SungaAwayLabel.text);
+		scene.Frames(35);
+		Assert.Equal(15f, scene.Get<MainLoop>().XPBarFloatNo);
+	}
+
+	[Fact]
+	public void ThePondSplashesAndAMineByTheJeepKillsTheRanger()
+	{
+		Play();
+		WalkUpToTheJeep();
+		ETCInput.SetAxis("Vertical", -1f);
+		scene.Frames(60);
+		ETCInput.SetAxis("Vertical", 0f);
+		scene.Frames(25);
+		Assert.True(car.WaterSplash.activeSelf);
+
+		human.ProxMineActive[2] = true;
+		human.ProxMineTransform[2].position = car.JeepTransform.position + new Vector3(3f, 0f, 0f);
+		scene.Frames(95);
+		Assert.False(human.ProxMineActive[2]);
+		Assert.True(human.RangerDead);
 	}
 }

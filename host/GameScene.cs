@@ -30,6 +30,9 @@ public partial class GameScene
 	static readonly Type[] AnimalTypes = { typeof(AIBrontosaurusController), typeof(AICanyonCharacterController), typeof(AIFlamingoCharacterController),
 		typeof(AIMeerkatCharacterController), typeof(AIMonkeyCharacterController), typeof(AIPteradactylCharacterController), typeof(AIPythonCharacterController),
 		typeof(AIScarabCharacterController), typeof(AIZombieController), typeof(AITestBox) };
+	// Unity's Script Execution Order (project settings): these update before the other scripts, so the TV remote's pause screen
+	// does not take the same press of B that opened it.
+	static readonly Type[] ExecutionOrder = { typeof(TVControlsGame) };
 	static readonly Dictionary<Type, string> Names = new Dictionary<Type, string> { { typeof(AIPortalMirror), "PortalMirror" } };
 
 	public string Game;
@@ -55,6 +58,7 @@ public partial class GameScene
 		Rewired.ReInput.Reset();
 		ETCInput.Reset();
 		ChartboostSDK.Chartboost.Reset();
+		AdColony.Reset();
 		GameScene scene = new GameScene();
 		scene.Game = game;
 		scene.Root = new GameObject("Scene");
@@ -81,7 +85,9 @@ public partial class GameScene
 		CameraObj = Home("Main Camera", "MainCamera", CameraNames);
 		CameraObj.AddComponent<Camera>();
 		AnimalsObj = Home("AnimalsObj", "AnimalParent", AnimalRootNames);
-		foreach (Type type in typeof(MainLoop).Assembly.GetTypes())
+		List<Type> types = new List<Type>(ExecutionOrder);
+		foreach (Type type in typeof(MainLoop).Assembly.GetTypes()) if (!types.Contains(type)) types.Add(type);
+		foreach (Type type in types)
 		{
 			if (!type.IsSubclassOf(typeof(MonoBehaviour)) || type.IsAbstract) continue;
 			GameObject obj;

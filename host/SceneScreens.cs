@@ -1,9 +1,57 @@
 // The host's scene: The pause map, options, tracker, TV remote and death screens (issue 9).
+// The options screen's close button is MenuMainLoop.HelpOff (it hides the options and, in a game, calls MainLoop.OptionsClosed).
 using UnityEngine;
+using UnityEngine.AI;
 
 public partial class GameScene
 {
+	// The map scroll's clips: the map shows 40% into the opening.
+	public const float ScrollQuestOpenLength = 1.5f;
+	public const float ScrollQuestCloseLength = 1f;
+	// Where the tracker leads, and how fast its star runs.
+	public static readonly Vector3 TrackerTarget = new Vector3(60f, 0f, 80f);
+	public const float StarBurstSpeed = 8f;
+
 	void WireScreens()
 	{
+		MainLoop main = Get<MainLoop>();
+		NGUIMessages messages = Get<NGUIMessages>();
+
+		messages.MapScrollAnimation["ScrollQuestOpen"].length = ScrollQuestOpenLength;
+		messages.MapScrollAnimation["ScrollQuestClose"].length = ScrollQuestCloseLength;
+
+		// The map's icons follow the ranger, the rides and the quest animal.
+		messages.MapRangerTransform = RangerObj.transform;
+		messages.MapAssassinTransform = RangerObj.transform;
+		messages.MapJeepTransform = Get<CarMain>().JeepTransform;
+		messages.MapBikeTransform = Get<BikeMain>().transform;
+		messages.MapSkidooTransform = Get<BikeMain>().transform;
+		messages.MapHorseTransform = Get<AHorseCharacterController>().transform;
+		messages.MapBoatTransform = Get<RiverBoatMain>().transform;
+		Transform[] icons;
+		if (main.Safari4x4Game || main.Safari2Game || main.ZombieSafariGame) icons = new[] { messages.MapGCElephantTransform, messages.MapGCGiraffeTransform, messages.MapGCReedBuckTransform, messages.MapGCWildeBeastTransform, messages.MapGCZebraTransform, messages.MapGCRhinoTransform, messages.MapGCLionTransform, messages.MapGCLionessTransform, messages.MapGCLemurTransform, messages.MapGCOstrichTransform, messages.MapGCWarthogTransform, messages.MapGCBuffaloTransform };
+		else if (main.IceAgeGame || main.ZombieIceAgeGame) icons = new[] { messages.MapGCBearTransform, messages.MapGCWolfTransform, messages.MapGCMammothTransform, messages.MapGCMegalocerosTransform, messages.MapGCSabertoothTransform, messages.MapGCWoolyRhinoTransform, messages.MapGCDoedicurusTransform, messages.MapGCDiatrymaTransform };
+		else if (main.TrophyHuntGame || main.ZombieTrophyGame) icons = new[] { messages.MapGCBearTransform, messages.MapGCWolfTransform, messages.MapGCBadgerTransform, messages.MapGCBisonTransform, messages.MapGCFoxTransform, messages.MapGCMallardTransform, messages.MapGCMooseTransform, messages.MapGCSquirrelTransform, messages.MapGCStagTransform, messages.MapGCWildBoarTransform };
+		else icons = new[] { messages.MapGCDilophosaurusTransform, messages.MapGCTRexTransform, messages.MapGCTriceratopsTransform, messages.MapGCParasaurolohusTransform, messages.MapGCEuoplocephalusTransform, messages.MapGCSpinosaurusTransform, messages.MapGCDimetrodonTransform };
+		for (int i = 0; i < icons.Length; i++) messages.MapGCObj[i + 1] = icons[i].gameObject;
+
+		// The tracker's star: one object with its agent, for the tracker and the tutorial alike.
+		GameObject star = main.StarBurstObj;
+		NavMeshAgent agent = star.GetComponent<NavMeshAgent>();
+		if (agent == null) agent = star.AddComponent<NavMeshAgent>();
+		agent.speed = StarBurstSpeed;
+		main.StarBurstTransform = star.transform;
+		main.StarBurstNavMeshAgent = agent;
+		StarBurstController tutorialStar = Get<StarBurstController>();
+		tutorialStar.StarBurstTransform = star.transform;
+		tutorialStar.StarBurstNavMeshAgent = agent;
+		main.TrackerTargetTransform.position = TrackerTarget;
+
+		// The screens: hidden until the code shows them, named so that the screen command shows them.
+		foreach (GameObject screen in new[] { Get<MenuMainLoop>().HelpObj, messages.MapScrollObj, messages.MapObj, main.ContinueObj, main.ContinueAdObj, main.ContinueDieObj, main.StarBurstTrackerObj, main.TrackerSymbolOn })
+		{
+			screen.SetActive(false);
+			screen.name = screen.name + " Screen";
+		}
 	}
 }

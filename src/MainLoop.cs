@@ -2491,6 +2491,7 @@ public class MainLoop : MonoBehaviour
         }
         if (StarBurstTrackerOn)
         {
+            TrackerUpdate();
             StarBurstNavMeshAgent.enabled = true;
             StarBurstNavMeshAgent.SetDestination(StarBurstNavDest);
         }

@@ -118,6 +118,16 @@ public class MenuMainLoop : MonoBehaviour
 		HelpObj.SetActive(true);
 	}
 
+	//the options close button: back to the menu, or to the game
+	public void HelpOff()
+	{
+		HelpObj.SetActive(false);
+		if (!OurDinoMainLoop.InMenu)
+		{
+			OurDinoMainLoop.OptionsClosed();
+		}
+	}
+
 	public void SetControls()
 	{
 		OurDinoMainLoop.EasyControls = PlayerPrefs.GetInt("EasyControls") == 1;

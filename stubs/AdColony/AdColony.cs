@@ -6,4 +6,6 @@ public static class AdColony
 	public static bool IsVideoAvailable() { return VideosServed; }
 
 	public static bool ShowVideo() { return VideosServed; }
+
+	public static void Reset() { VideosServed = false; }
 }

@@ -79,6 +79,24 @@ namespace ChartboostSDK
 			if (didDismissRewardedVideo != null) didDismissRewardedVideo(location);
 		}
 
-		public static void Reset() { cached.Clear(); VideosServed = true; AppId = null; }
+		// A new scene: nothing cached, no listeners left from the last one.
+		public static void Reset()
+		{
+			cached.Clear();
+			VideosServed = true;
+			AppId = null;
+			PauseClickForConfirmation = false;
+			didInitialize = null;
+			didFailToRecordClick = null;
+			didFailToLoadRewardedVideo = null;
+			didDismissRewardedVideo = null;
+			didCloseRewardedVideo = null;
+			didClickRewardedVideo = null;
+			didCacheRewardedVideo = null;
+			didCompleteRewardedVideo = null;
+			didDisplayRewardedVideo = null;
+			didPauseClickForConfirmation = null;
+			willDisplayVideo = null;
+		}
 	}
 }

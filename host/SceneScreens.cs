@@ -46,6 +46,8 @@ public partial class GameScene
 		tutorialStar.StarBurstTransform = star.transform;
 		tutorialStar.StarBurstNavMeshAgent = agent;
 		main.TrackerTargetTransform.position = TrackerTarget;
+		// The tracker, shop item 63, is in every game's shop.
+		main.IsDinosaur[63] = main.IsSafari[63] = main.IsIceAge[63] = main.IsTrophyHunt[63] = main.IsFortress[63] = main.IsAssassin[63] = true;
 
 		// The screens: hidden until the code shows them, named so that the screen command shows them.
 		foreach (GameObject screen in new[] { Get<MenuMainLoop>().HelpObj, messages.MapScrollObj, messages.MapObj, main.ContinueObj, main.ContinueAdObj, main.ContinueDieObj, main.StarBurstTrackerObj, main.TrackerSymbolOn })

@@ -49,6 +49,11 @@ public partial class GameScene
 		// The tracker, shop item 63, is in every game's shop.
 		main.IsDinosaur[63] = main.IsSafari[63] = main.IsIceAge[63] = main.IsTrophyHunt[63] = main.IsFortress[63] = main.IsAssassin[63] = true;
 
+		// The TV remote's item bar: its second group (mirror, mines, medikits) as MediKitsButtonActivate sets it.
+		TVControlsGame remote = Get<TVControlsGame>();
+		remote.SecondMinNo = 7;
+		remote.SecondMaxNo = 9;
+
 		// The screens: hidden until the code shows them, named so that the screen command shows them.
 		foreach (GameObject screen in new[] { Get<MenuMainLoop>().HelpObj, messages.MapScrollObj, messages.MapObj, main.ContinueObj, main.ContinueAdObj, main.ContinueDieObj, main.StarBurstTrackerObj, main.TrackerSymbolOn })
 		{

@@ -54,6 +54,7 @@ public class ScreenTests : TestScene
 		Assert.False(main.OurSceneController.GamePaused);
 		Assert.False(animal.AnimalPause);
 		Assert.True(map.WeaponsGUIObj.activeSelf);
+		Assert.False(scene.Get<TVControlsGame>().enabled);
 
 		scene.Command("key Escape");
 		scene.Frames(46);
@@ -203,5 +204,66 @@ public class ScreenTests : TestScene
 		Assert.Equal(appId, ChartboostSDK.Chartboost.AppId);
 		Assert.True(ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.MainMenu));
 		Assert.True(ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.GameOver));
+	}
+
+	// A remote press: the remote answers one press each ResponseTimeCountMax frames.
+	void Remote(string action, float axis = 0f)
+	{
+		if (axis != 0f)
+		{
+			scene.Player.SetAxis(action, axis);
+			scene.Frames(1);
+			scene.Player.SetAxis(action, 0f);
+		}
+		else scene.Player.Press(action);
+		scene.Frames(14);
+	}
+
+	[Fact]
+	public void TvRemoteDrivesThePauseScreenTheItemBarAndTheDeathAndBoneOffers()
+	{
+		PlayerPrefs.SetInt("ShopSQBought49", 1);
+		Play("Dino2Game", "AmazonTVVersion", "TVVersion");
+		TVControlsGame remote = scene.Get<TVControlsGame>();
+		Assert.True(remote.enabled);
+		Assert.True(remote.TVGameScreen);
+		Remote("LeftTopShoulder");
+		Assert.Equal(1, remote.SelectionNo);
+		Remote("Y");
+		Assert.True(main.OurWeaponStateController.PistolCrossbowOn);
+		Remote("RightTopShoulder");
+		Assert.Equal(0, remote.SelectionNo);
+
+		Remote("B");
+		Assert.True(remote.TVPauseScreen);
+		Assert.True(scene.Get<NGUIMessages>().MapScrollOpening);
+		Assert.Equal(1, remote.SelectionNo);
+		Remote("Vertical", -1f);
+		Assert.Equal(2, remote.SelectionNo);
+		Remote("Vertical", 1f);
+		Remote("Horizontal", 1f);
+		Assert.Equal(4, remote.SelectionNo);
+		Remote("A");
+		Assert.True(main.StarBurstTrackerOn);
+		Remote("Horizontal", -1f);
+		Assert.Equal(0, remote.SelectionNo);
+		Remote("A");
+		Assert.False(remote.TVPauseScreen);
+		Assert.True(scene.Get<NGUIMessages>().MapScrollClosing);
+		scene.Frames(30);
+
+		scene.Click("TVControlsGame.GoldenBoneYesButtonActivate");
+		Remote("Horizontal", 1f);
+		Remote("A");
+		Assert.False(remote.TVGoldenBoneScreen);
+		Assert.False(main.OurAIHumanCharController.GoldenBoneMessageObj.activeSelf);
+
+		Die();
+		Assert.True(remote.TVDieScreen);
+		Remote("Horizontal", 1f);
+		Remote("Horizontal", -1f);
+		Remote("A");
+		Assert.Equal(20, PlayerPrefs.GetInt("XPBarNoAmount"));
+		Assert.False(remote.TVDieScreen);
 	}
 }

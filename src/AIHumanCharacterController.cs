@@ -1255,6 +1255,7 @@ public class AIHumanCharacterController : MonoBehaviour
 
 		OurWeaponStateController.PistolCrossbowOn = false;
 		OurWeaponStateController.CompoundBowOn = false;
+		OurWeaponStateController.gunOn = true;
 		HumanShadow.SetActive(true);
 		HumanRenderer.material = HumanMaterial;
 		OurShooterGameCamera.camOffset.y = 0.4f;

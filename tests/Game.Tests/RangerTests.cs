@@ -1,0 +1,168 @@
+using UnityEngine;
+using Xunit;
+
+// The ranger on foot: his weapons, his aim and the camera behind him.
+public class RangerTests : TestScene
+{
+	GameScene scene;
+	AIHumanCharacterController human;
+	WeaponStateController weapons;
+
+	// A game past the tutorial, the ranger 10 m in front of the test box.
+	void Play(params string[] bought)
+	{
+		PlayerPrefs.SetInt("TutorialNo", 5);
+		foreach (string key in bought) PlayerPrefs.SetInt(key, 1);
+		scene = Start("Dino2Game");
+		human = scene.Get<AIHumanCharacterController>();
+		weapons = scene.Get<WeaponStateController>();
+		scene.Click("MenuMainLoop.Play");
+		// The placeholder spawn is where the daily bottle lies: close its scroll.
+		scene.Click("AIHumanCharacterController.TweetCloseClicked");
+		scene.Frames(35);
+		scene.RangerObj.transform.position = new Vector3(10f, 0f, 16f);
+		scene.Command("walk 10 20");
+	}
+
+	void Shoot(string pressed)
+	{
+		scene.Click("AIHumanCharacterController." + pressed);
+		scene.Click("AIHumanCharacterController.FireReleased");
+	}
+
+	int Count(string line) { return Log.FindAll(l => l == line).Count; }
+
+	const string Hit = "Hit Animal ------------------------------";
+	const string Missed = "Missed Animal ------------------------------";
+
+	[Fact]
+	public void PistolShotsHitWhatTheAimIsOnAndUseABulletEach()
+	{
+		Play();
+		int bullets = weapons.bullets;
+		scene.Command("aim 10 1 30");
+		Shoot("FirePressed");
+		Assert.Equal(1, Count(Hit));
+		Assert.Equal(bullets - 1, weapons.bullets);
+		Assert.Equal(bullets - 1, PlayerPrefs.GetInt("bullets"));
+		Assert.Same(scene.Get<AITestBox>().AnimalRigidbody, scene.Get<GunAimer>().RayHitSomething.rigidbody);
+
+		scene.Command("aim 14 0 24");
+		scene.Command("press A");
+		Assert.Equal(1, Count(Missed));
+		Assert.Equal(bullets - 2, weapons.bullets);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void AnEmptyMagazineReloadsFromAClipAndWithNoneLeftNothingIsFired()
+	{
+		Play();
+		scene.Command("aim 10 1 30");
+		weapons.bullets = 0;
+		weapons.GunClipsNo = 2;
+		scene.Command("press A");
+		Assert.Equal(6, weapons.bullets);
+		Assert.Equal(1, weapons.GunClipsNo);
+		Assert.Equal(1, PlayerPrefs.GetInt("GunClipsNo"));
+		Assert.Equal(1, Count(Hit));
+
+		weapons.bullets = 0;
+		weapons.GunClipsNo = 0;
+		scene.Command("press A");
+		Assert.Equal(1, Count(Hit));
+		Assert.Equal(0, weapons.bullets);
+
+		// Unlimited clips: the magazine never empties.
+		weapons.bullets = 3;
+		weapons.UnlimitedClips = true;
+		scene.Command("press A");
+		Assert.Equal(2, Count(Hit));
+		Assert.Equal(3, weapons.bullets);
+	}
+
+	[Fact]
+	public void TheBowsArrowFliesAndItsHitIsBroadcast()
+	{
+		Play();
+		scene.Click("AIHumanCharacterController.UseCompoundBow");
+		Assert.Equal(0f, scene.Get<ShooterGameCamera>().camOffset.z);
+		scene.Command("aim 10 1 30");
+		Shoot("CompoundFirePressed");
+		Assert.True(human.ArrowReleased);
+		scene.Frames(15);
+		Assert.Equal(1, Count(Hit));
+		Assert.False(human.ArrowReleased);
+		Assert.Equal(weapons.bullets, PlayerPrefs.GetInt("bullets"));
+	}
+
+	[Fact]
+	public void TheCrossbowFiresAnArrowThenReloads()
+	{
+		Play("ShopSQBought49");
+		PlayerPrefs.SetInt("CrossbowArrowsNo", 5);
+		scene.Click("AIHumanCharacterController.UsePistolCrossbow");
+		Assert.True(weapons.PistolCrossbowOn);
+		scene.Command("aim 10 1 30");
+		Shoot("CrossbowFirePressed");
+		Assert.Equal(1, Count(Hit));
+		Assert.Equal(4, PlayerPrefs.GetInt("CrossbowArrowsNo"));
+		Assert.Equal("4", human.CrossbowArrowsNoLabel.text);
+
+		// Not yet reloaded; the pistol's A does not fire it either.
+		Shoot("CrossbowFirePressed");
+		scene.Command("press A");
+		Assert.Equal(1, Count(Hit));
+		scene.Frames(weapons.CrossbowReloadFrames);
+		Shoot("CrossbowFirePressed");
+		Assert.Equal(2, Count(Hit));
+
+		// No arrows left, no shot.
+		scene.Frames(weapons.CrossbowReloadFrames);
+		PlayerPrefs.SetInt("CrossbowArrowsNo", 0);
+		Shoot("CrossbowFirePressed");
+		Assert.Equal(2, Count(Hit));
+	}
+
+	[Fact]
+	public void ALongPressHolstersAndOpensTheItemsTheNextPressDrawsThePistol()
+	{
+		Play();
+		Assert.False(scene.Get<AIRangerCharacterControllerJS>().OurWeaponStateController.gunOn);
+		Assert.True(weapons.gunOn);
+		scene.Command("aim 10 1 30");
+		scene.Click("AIHumanCharacterController.FirePressed");
+		scene.Frames(15);
+		Assert.False(weapons.gunOn);
+		Assert.True(human.ItemsView);
+		scene.Click("AIHumanCharacterController.FireReleased");
+		scene.Command("press A");
+		Assert.Equal(0, Count(Hit));
+
+		scene.Click("AIHumanCharacterController.FirePressed");
+		Assert.True(weapons.gunOn);
+		Assert.False(human.ItemsView);
+	}
+
+	[Fact]
+	public void WalkMovesAndAimTurnsTheRangerWithTheCameraBehindHim()
+	{
+		Play();
+		scene.Command("walk 0 80");
+		Assert.Equal(new Vector3(0f, 0f, 80f), scene.RangerObj.transform.position);
+		scene.Command("aim 10 1 80");
+		Assert.Equal(90f, scene.RangerObj.transform.eulerAngles.y, 1);
+		Assert.Equal(new Vector3(-2.2f, 1.9f, 80f).ToString(), scene.CameraObj.transform.position.ToString());
+	}
+
+	[Fact]
+	public void BackFromTheBowThePistolFiresAgain()
+	{
+		Play();
+		scene.Click("AIHumanCharacterController.UseCompoundBow");
+		scene.Click("AIHumanCharacterController.UsePistol");
+		scene.Command("aim 10 1 30");
+		scene.Command("press A");
+		Assert.Equal(1, Count(Hit));
+	}
+}

@@ -165,4 +165,46 @@ public class RangerTests : TestScene
 		scene.Command("press A");
 		Assert.Equal(1, Count(Hit));
 	}
+
+	// A target of another area, made shootable where the test box stands.
+	static void Target(GameObject obj)
+	{
+		obj.SetActive(true);
+		obj.AddComponent<BoxCollider>();
+		obj.transform.position = GameScene.TestBoxPosition + Vector3.up * 2f;
+	}
+
+	[Fact]
+	public void AShotOpensTheSupplyParachute()
+	{
+		Play();
+		MainLoop main = scene.Get<MainLoop>();
+		Target(main.ParachuteTransform.gameObject);
+		scene.Command("aim 10 3 30");
+		scene.Command("press A");
+		Assert.True(main.ParachuteShot);
+		Assert.True(main.ParachuteBoxObj.activeSelf);
+	}
+
+	[Fact]
+	public void TheThirdTutorialBottleShotEndsTheBottles()
+	{
+		scene = Start("Dino2Game");
+		scene.Click("MenuMainLoop.Play");
+		scene.Click("AIHumanCharacterController.TweetCloseClicked");
+		scene.Frames(35);
+		StarBurstController star = scene.Get<StarBurstController>();
+		GunAimer aimer = scene.Get<GunAimer>();
+		scene.RangerObj.transform.position = new Vector3(10f, 0f, 20f);
+		for (int i = 1; i < 4; i++)
+		{
+			Target(star.BottleObj[i]);
+			scene.Command("aim 10 3 30");
+			scene.Command("press A");
+			Assert.False(star.BottleObj[i].activeSelf);
+			Assert.True(star.BottleSmashObj[i].activeSelf);
+		}
+		Assert.Equal(3, aimer.BootleShotCount);
+		Assert.True(star.PickUpsDid);
+	}
 }

@@ -135,6 +135,7 @@ public class ShooterGameCamera : MonoBehaviour
 		AimSensitivity = PlayerPrefs.GetFloat("ControlsSlider");
 	}
 
+	// Easy or expert, pad or joystick: the flags MainLoop has just set are all the camera holds of them
 	public void UpdateControls()
 	{
 	}

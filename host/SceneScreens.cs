@@ -54,11 +54,13 @@ public partial class GameScene
 		remote.SecondMinNo = 7;
 		remote.SecondMaxNo = 9;
 
-		// The screens: hidden until the code shows them, named so that the screen command shows them.
+		// The screens: hidden until the code shows them; the map and the tracker named so that the screen command shows them.
 		foreach (GameObject screen in new[] { Get<MenuMainLoop>().HelpObj, messages.MapScrollObj, messages.MapObj, main.ContinueObj, main.ContinueAdObj, main.ContinueDieObj, main.StarBurstTrackerObj, main.TrackerSymbolOn })
 		{
 			screen.SetActive(false);
-			screen.name = screen.name + " Screen";
 		}
+		messages.MapObj.name = "MapObj Screen";
+		main.StarBurstTrackerObj.name = "StarBurstTrackerObj Screen";
+		main.TrackerSymbolOn.name = "TrackerSymbolOn Screen";
 	}
 }

@@ -6,7 +6,7 @@ public class GameADCAdManager : MonoBehaviour
 	public bool VideoAvailable;
 	public MainLoop OurDinoMainLoop;
 
-	public void Start()
+	public void Update()
 	{
 		VideoAvailable = AdColony.IsVideoAvailable();
 	}

@@ -7,15 +7,10 @@ public class ScreenTests : TestScene
 	GameScene scene;
 	MainLoop main;
 
+	// A session past the tutorial, the ranger walked away from the island's start.
 	void Play(string game = "Dino2Game", params string[] flags)
 	{
 		scene = Start(game, flags);
-		Session();
-	}
-
-	// A session past the tutorial, the ranger walked away from the island's start.
-	void Session()
-	{
 		scene.Click("MenuMainLoop.Play");
 		scene.Frames(30);
 		scene.Click("MainLoop.TutorialEnd");
@@ -137,7 +132,7 @@ public class ScreenTests : TestScene
 	}
 
 	[Fact]
-	public void DeathWithACachedVideoOffersItsContinueAndTheVideoRestartsTheSession()
+	public void DeathOffersTheCachedVideoWhichRestartsTheSessionAndWithoutOneNoGoesToTheMenu()
 	{
 		Play();
 		Die();
@@ -149,14 +144,8 @@ public class ScreenTests : TestScene
 		Assert.False(main.OurAIHumanCharController.RangerDead);
 		Assert.False(AudioListener.pause);
 		Assert.Empty(Engine.Errors);
-	}
 
-	[Fact]
-	public void DeathWithoutAVideoOffersNothingAndNoGoesToTheMenu()
-	{
-		scene = Start("Dino2Game");
 		ChartboostSDK.Chartboost.VideosServed = false;
-		Session();
 		Die();
 		Assert.True(main.ContinueDieObj.activeSelf);
 		Assert.False(main.ContinueAdObj.activeSelf);
@@ -169,9 +158,8 @@ public class ScreenTests : TestScene
 	[Fact]
 	public void AdColonyVideoComesFirstAndItsCompletionContinues()
 	{
-		scene = Start("Dino2Game");
+		Play();
 		AdColony.VideosServed = true;
-		Session();
 		Die();
 		Assert.True(main.ContinueAdObj.activeSelf);
 		scene.Click("MainLoop.PlayDieAd");
@@ -200,7 +188,6 @@ public class ScreenTests : TestScene
 	public void ChartboostPicksItsAppIdByEditionAndGameAndCachesBothVideos(string game, string edition, string other, string appId)
 	{
 		scene = Start(game, edition, other);
-		scene.Frames(1);
 		Assert.Equal(appId, ChartboostSDK.Chartboost.AppId);
 		Assert.True(ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.MainMenu));
 		Assert.True(ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.GameOver));

@@ -1833,7 +1833,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				dir.Normalize();
 				dir.x *= 250f;
 				dir.z *= 250f;
-				ProxMineRigidBody[1].AddForce(dir.x, ProxMineYForce, dir.z);
+				ProxMineRigidBody[ProxMineNo].AddForce(dir.x, ProxMineYForce, dir.z);
 			}
 		}
 		
@@ -2833,6 +2833,7 @@ public class AIHumanCharacterController : MonoBehaviour
 			
 			iLoop++;
 		}
+		QuestNewScrolls();
 	}
 
 	public void PickUpGunClip() {

@@ -166,6 +166,7 @@ namespace UnityEngine
         {
             if (isKinematic || sleeping || !go.activeInHierarchy) return;
             if (useGravity) vel += Physics.gravity * dt;
+            vel *= Mathf.Clamp01(1f - drag * dt);
             Vector3 pos = transform.position, next = pos + vel * dt;
             float ground = 0f;
             if (Physics.Cast(pos + Vector3.up * 0.01f, Vector3.down, out RaycastHit hit, float.PositiveInfinity, Physics.AllLayers, transform, false))

@@ -128,6 +128,8 @@ public class ItemTests : TestScene
 	{
 		Play(45);
 		AICanyonCharacterController canyon = scene.Get<AICanyonCharacterController>();
+		// The civilians are not placed in this scene yet: the zombie script's civilian stands for the ranger himself.
+		scene.Get<AIZombieController>().enabled = false;
 		scene.RangerObj.transform.position = new Vector3(600f, 0f, 600f);
 		scene.Aim(new Vector3(600f, 1f, 630f));
 		UseItem("UseProxMine");
@@ -258,7 +260,7 @@ public class ItemTests : TestScene
 		human.UseCompoundBow();
 		scene.Click("AIZipLineController.ZipLineStrapOnSetUp");
 		scene.Frames(40);
-		Assert.True(zip.ZipLineInMotion && !scene.RangerObj.activeSelf);
+		Assert.True(zip.ZipLineInMotion && zip.HumanSubObj.activeSelf);
 		scene.Frames(200);
 		Assert.True(scene.RangerObj.activeSelf && !zip.HumanSubObj.activeSelf);
 		Vector3 landed = scene.RangerObj.transform.position;

@@ -22,12 +22,7 @@ public partial class GameScene
 		SceneController scene = Get<SceneController>();
 		Transform ranger = RangerObj.transform;
 
-		GameObject ground = new GameObject("Ground");
-		ground.transform.parent = Root.transform;
-		ground.layer = GroundLayer;
-		ground.AddComponent<BoxCollider>();
-		ground.transform.position = new Vector3(1000f, -0.5f, 1000f);
-		ground.transform.localScale = new Vector3(4000f, 1f, 4000f);
+		Root.transform.Find("Ground").gameObject.layer = GroundLayer;
 
 		// The shop: items are in every mode's list; the quest table is as long as the shop's.
 		foreach (int no in ItemShopNos)
@@ -169,20 +164,16 @@ public partial class GameScene
 		zip.HumanZipLineFollowTransform.localPosition = new Vector3(0f, -1.5f, 0f);
 		zip.HumanSubAnimation["ZipLineTakeOff"].length = 2f;
 
-		// Supply drop: the parachute drifts down (drag), the box hangs below it, its pieces and rewards are bodies of their own.
+		// Supply drop: the parachute drifts down (drag) and takes the shot itself (a trigger: what falls passes through); the box hangs below it; its pieces and rewards are bodies of their own.
 		main.ParachuteObj = main.ParachuteTransform.gameObject;
-		Rigidbody chute = Body(main.ParachuteObj, null);
-		chute.drag = 3f;
+		main.ParachuteTransform.localScale = new Vector3(4f, 4f, 4f);
+		main.ParachuteObj.AddComponent<BoxCollider>().isTrigger = true;
+		Body(main.ParachuteObj, null).drag = 2f;
 		main.ParachuteObj.SetActive(false);
-		GameObject canopy = new GameObject("ParachuteCanopy");
-		canopy.transform.parent = main.ParachuteTransform;
-		canopy.transform.localPosition = new Vector3(0f, 2f, 0f);
-		canopy.transform.localScale = new Vector3(4f, 3f, 4f);
-		canopy.AddComponent<BoxCollider>();
 		main.ParachuteLayer1Obj.transform.parent = main.ParachuteTransform;
 		main.ParachuteLayer2Obj.transform.parent = main.ParachuteTransform;
 		main.ParachuteBoxStartTrans.parent = main.ParachuteTransform;
-		main.ParachuteBoxStartTrans.localPosition = new Vector3(0f, -3f, 0f);
+		main.ParachuteBoxStartTrans.localPosition = new Vector3(0f, -0.75f, 0f);
 		main.ParachuteBoxObj = main.ParachuteBoxTransform.gameObject;
 		for (int i = 0; i < 12; i++)
 		{

@@ -268,4 +268,29 @@ public class ItemTests : TestScene
 		Assert.Equal(0f, landed.y, 1);
 		Assert.True(human.GunFireGUIObj.activeSelf && !human.CompoundBowObj.activeSelf);
 	}
+
+	[Fact]
+	public void SupplyDropFallsAfterItsCountdownAShotOpensTheBoxItsRewardsArePickedUp()
+	{
+		Play();
+		MainLoop main = scene.Get<MainLoop>();
+		main.ParachuteCount = main.ParachuteCountMax - 1;
+		scene.Frames(1);
+		Assert.True(main.ParachuteObj.activeSelf);
+		Vector3 drop = main.ParachuteTransform.position;
+		Assert.Equal(150f, drop.y, 0);
+		scene.RangerObj.transform.position = new Vector3(drop.x, 0f, drop.z - 30f);
+		for (int i = 0; i < 40 && main.ParachuteTransform.position.y > 50f; i++) scene.Frames(30);
+		Assert.Equal(drop.x, main.ParachuteTransform.position.x, 1);
+
+		scene.Aim(main.ParachuteTransform.position);
+		scene.Player.Press("A");
+		scene.Frames(1);
+		Assert.True(main.ParachuteShot && main.ParachuteBoxObj.activeSelf && main.ParachuteRewardsObj[0].activeSelf);
+		scene.Frames(250);
+		Assert.Equal(0f, main.ParachuteRewardsTransform[0].position.y, 1);
+		WalkTo(main.ParachuteRewardsTransform[0].position);
+		Assert.False(main.ParachuteRewardsObj[0].activeSelf);
+		Assert.Equal(4, PlayerPrefs.GetInt("GunClipsNo"));
+	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public partial class GameScene
 {
-	// The island's ground, on the layer that the camp fire and the zip line cast down to.
+	// The island's ground (the ranger's scene lays it) goes on the layer that the camp fire and the zip line cast down to.
 	public const int GroundLayer = 8;
 	// Shop numbers of the ranger's items (portal, medikits, zip line, gas canister, mines, unlimited logs, night vision): offered in every mode.
 	static readonly int[] ItemShopNos = { 36, 41, 42, 44, 45, 65, 71 };
@@ -46,6 +46,7 @@ public partial class GameScene
 		PickUpPlaces(human.SupplyTentGunClipObj, human.SupplyTentGunClipTrans, human.SupplyTentGunClipTentNo, 13, TentAt);
 		PickUpPlaces(human.SupplyTentMediKitObj, human.SupplyTentMediKitTrans, human.SupplyTentMediKitTentNo, 13, TentAt);
 		PickUpPlaces(human.SupplyTentQuestScrollObj, human.SupplyTentQuestScrollTrans, human.SupplyTentQuestScrollTentNo, 13, TentAt);
+		for (int i = 0; i < 5; i++) human.QuestScrollTrans[i].gameObject.SetActive(false);
 		for (int i = 0; i < 7; i++) human.ShackObj[i].transform.position = ShackAt(i);
 		for (int i = 0; i < 13; i++) human.SupplyTentObj[i].transform.position = TentAt(i);
 
@@ -190,7 +191,7 @@ public partial class GameScene
 	static Vector3 ShackAt(int no) { return new Vector3(200f + 220f * no, 0f, 120f); }
 	static Vector3 TentAt(int no) { return new Vector3(100f + 150f * no, 0f, 520f); }
 
-	// A building's pick-up places: as many to each building, set out beside it; the object shown is the place itself.
+	// A building's pick-up places: as many to each building, set out beside it; the object shown is the place itself (its placeholder goes).
 	static void PickUpPlaces(GameObject[] objs, Transform[] places, int[] buildingNos, int buildings, Func<int, Vector3> at)
 	{
 		int each = places.Length / buildings;
@@ -198,6 +199,7 @@ public partial class GameScene
 		{
 			buildingNos[i] = i / each;
 			places[i].position = at(i / each) + new Vector3(3f * (i % each) - 6f, 0f, 4f);
+			if (objs[i] != places[i].gameObject) UnityEngine.Object.Destroy(objs[i]);
 			objs[i] = places[i].gameObject;
 		}
 	}

@@ -13,11 +13,21 @@ public class GameControlScripts : MonoBehaviour
 	public Transform RangerTransform;
 	public GameObject TutorialObj;
 
+	//the captions of the game area, in the language chosen
+	[Header("Languages")]
+	public LanguageChange OurLanguageChange;
+	int iLoop;
+
 	public void ChangeLanguage()
 	{
+		for (iLoop = 0; iLoop < OurLanguageChange.CaptionText.Length; iLoop++)
+		{
+			OurLanguageChange.UpdateMe(iLoop);
+		}
 	}
 
 	public void UpdateMe(int n)
 	{
+		OurLanguageChange.UpdateMe(n);
 	}
 }

@@ -139,7 +139,7 @@ public class StarBurstController : MonoBehaviour
 		{
 			BottleObj[iLoop].SetActive(true);
 			BottleSmashObj[iLoop].SetActive(false);
-			BottleSmashTransform[iLoop].position = BottleSmashTransform[iLoop].position;
+			BottleSmashTransform[iLoop].position = BottleTransform[iLoop].position;
 			BottleSmashCount[iLoop] = 0;
 		}
 		//Reset bottle velocity and position

@@ -117,7 +117,7 @@ public partial class GameScene
 			for (int i = 0; i < pickUpCounts[kind]; i++, ring++)
 			{
 				float angle = ring * Mathf.PI / 5f;
-				TutorialPlace(pickUps[kind][i], parts, TutorialTent + new Vector3(Mathf.Sin(angle) * 5f, 0f, Mathf.Cos(angle) * 5f));
+				TutorialPlace(pickUps[kind][i], parts, TutorialTent + new Vector3(Mathf.Sin(angle) * 6f, 0f, Mathf.Cos(angle) * 6f));
 				pickUpTransforms[kind][i] = pickUps[kind][i].transform;
 			}
 		}
@@ -149,6 +149,7 @@ public partial class GameScene
 		for (int i = 0; i < speeches.Length; i++)
 		{
 			speeches[i].transform.parent = main.TutorialNGUIObj.transform;
+			speeches[i].SetActive(false);
 			captions.CaptionText[i] = speeches[i].AddComponent<Text>();
 			TypeWritterTextEffect typer = speeches[i].AddComponent<TypeWritterTextEffect>();
 			typer.TextOuput = captions.CaptionText[i];

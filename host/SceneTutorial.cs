@@ -68,6 +68,9 @@ public partial class GameScene
 		Transform parts = main.TutorialPartsObj.transform;
 		Get<AIHumanCharacterController>().TutorialSpawnTransform.position = TutorialSpawn;
 
+		// The man of the tutorial is the second ranger, with his own weapons.
+		star.OurTutorialManWeaponState = Get<AIRangerCharacterControllerJS>().OurWeaponStateController;
+
 		// The star that leads the ranger.
 		star.StarBurstTransform = star.StarBurstObj.transform;
 		star.StarBurstNavMeshAgent = star.StarBurstObj.AddComponent<NavMeshAgent>();
@@ -87,7 +90,8 @@ public partial class GameScene
 			star.BottleObj[i].AddComponent<BoxCollider>();
 			star.BottleObj[i].transform.localScale = new Vector3(0.4f, 0.6f, 0.4f);
 			star.BottleTransform[i] = star.BottleObj[i].transform;
-			TutorialPlace(star.BottleSmashObj[i], star.AllBottlesObj.transform, at);
+			// SetUp puts the smash effect where its bottle stands.
+			star.BottleSmashObj[i].transform.parent = star.AllBottlesObj.transform;
 			star.BottleSmashTransform[i] = star.BottleSmashObj[i].transform;
 			for (int j = 0; j < 25; j++)
 			{

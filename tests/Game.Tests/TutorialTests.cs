@@ -76,4 +76,76 @@ public class TutorialTests : TestScene
 		Assert.Equal(0, star.PickUpCount);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void TheStarLeadsToTheBottlesAndEachShotBottleMovesTheCaptionsOn()
+	{
+		var scene = Start("Dino2Game");
+		scene.Click("MenuMainLoop.Play");
+		var star = scene.Get<StarBurstController>();
+		Assert.Equal(GameScene.TutorialTargets, star.StarBurstNavMeshAgent.destination);
+		Assert.True(star.SpeechMovingObj.activeSelf);
+		scene.Command("walk " + GameScene.TutorialTargets.x + " " + (GameScene.TutorialTargets.z - 2f));
+		Assert.False(star.StarBurstObj.activeSelf);
+		GameObject[] captions = { star.SpeechShootBottlesObj, star.SpeechDoubleTapObj, star.SpeechSensitivityObj, star.SpeechPickUpsObj };
+		for (int i = 1; i < 4; i++)
+		{
+			Assert.True(captions[i - 1].activeSelf, "caption before bottle " + i);
+			Assert.Equal(star.BottleTransform[i].position, star.BottleSmashTransform[i].position);
+			Vector3 bottle = star.BottleTransform[i].position;
+			scene.Command("aim " + bottle.x + " " + bottle.y + " " + bottle.z);
+			scene.Command("press A");
+			Assert.False(star.BottleObj[i].activeSelf);
+			Assert.True(star.BottleSmashObj[i].activeSelf);
+		}
+		Assert.True(captions[3].activeSelf);
+		Assert.True(star.PickUpsDid);
+		Assert.True(star.PickUpMediObj[0].activeInHierarchy);
+		scene.Frames(150);
+		Assert.False(star.BottleSmashObj[1].activeSelf);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Theory]
+	[InlineData("Dino2Game")]
+	[InlineData("ZombieDinoGame")]
+	public void ThreeArrowHitsOnTheTargetsOrZombiesCompleteTheTutorial(string game)
+	{
+		var scene = Start(game);
+		scene.Click("MenuMainLoop.Play");
+		var star = scene.Get<StarBurstController>();
+		var zombies = scene.Get<TutorialZombies>();
+		scene.Get<GunAimer>().AllBottlesShot = true;
+		scene.Frames(2);
+		star.PickUpCount = 9;
+		scene.RangerObj.transform.position = star.PickUpGasTransform[0].position;
+		scene.Frames(2);
+		Assert.True(star.SpeechArcheryObj.activeSelf);
+		bool zombie = game.StartsWith("Zombie");
+		Assert.Equal(zombie, zombies.AllZombieObj.activeInHierarchy);
+		Assert.Equal(!zombie, star.AllArcheryObj.activeInHierarchy);
+		scene.Command("walk " + GameScene.TutorialTargets.x + " " + GameScene.TutorialTargets.z);
+		Assert.True(star.SpeechSelectCompoundBowObj.activeSelf);
+		scene.Click("AIHumanCharacterController.UseCompoundBow");
+		Assert.True((zombie ? star.SpeechZombieObj : star.SpeechShootArrowsObj).activeSelf);
+		GameObject[] targets = { zombies.Zombie1ColObj, zombies.Zombie2ColObj, zombies.Zombie3ColObj };
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.False(star.SpeechCompleteObj.activeSelf);
+			Vector3 at = zombie ? targets[i].transform.position : GameObject.FindGameObjectsWithTag("ArcheryTarget")[i].transform.position;
+			scene.Command("aim " + at.x + " " + at.y + " " + at.z);
+			scene.Click("AIHumanCharacterController.CompoundFirePressed");
+			scene.Click("AIHumanCharacterController.FireReleased");
+			scene.Frames(30);
+			scene.Click("AIHumanCharacterController.ArrowTouchScreen");
+		}
+		Assert.Equal(3, scene.Get<AIHumanCharacterController>().TutorialArcheryHits);
+		Assert.True(star.SpeechCompleteObj.activeSelf);
+		if (zombie)
+		{
+			Assert.False(zombies.Zombie3ColObj.activeSelf);
+			Assert.True(zombies.Zombie3Animation.IsPlaying("Zomb_Die3"));
+		}
+		Assert.Empty(Engine.Errors);
+	}
 }

@@ -4,7 +4,7 @@ using Xunit;
 
 public class TutorialTests : TestScene
 {
-	static string Caption(StarBurstController star, GameObject speech)
+	static string Caption(GameObject speech)
 	{
 		Assert.True(speech.activeInHierarchy);
 		return speech.GetComponent<Text>().text;
@@ -18,7 +18,7 @@ public class TutorialTests : TestScene
 		var star = scene.Get<StarBurstController>();
 		scene.Get<GunAimer>().AllBottlesShot = true;
 		scene.Frames(90);
-		Assert.Equal("Follow the Stars to the Tent and collect the Pick Ups.", Caption(star, star.SpeechPickUpsObj));
+		Assert.Equal("Follow the Stars to the Tent and collect the Pick Ups.", Caption(star.SpeechPickUpsObj));
 		Assert.True(star.PickUpScrollsObj[2].activeSelf);
 		Assert.Equal(GameScene.TutorialTent, star.StarBurstNavMeshAgent.destination);
 		GameObject[] speech = { star.SpeechGasObj, star.SpeechGasObj, star.SpeechGasObj, star.SpeechGunClipsObj, star.SpeechGunClipsObj, star.SpeechGunClipsObj, star.SpeechMediKitsObj, star.SpeechScrollsObj, star.SpeechScrollsObj };
@@ -47,13 +47,13 @@ public class TutorialTests : TestScene
 		var star = scene.Get<StarBurstController>();
 		Assert.Equal("Tutoriel terminé - bravo, ranger !", star.SpeechCompleteObj.GetComponent<Text>().text);
 		string moving = "Entraîne-toi à bouger - suis les étoiles avec les deux joysticks flottants.";
-		string typed = Caption(star, star.SpeechMovingObj);
+		string typed = Caption(star.SpeechMovingObj);
 		Assert.True(typed.Length < 5 && moving.StartsWith(typed), typed);
 		scene.Frames(moving.Length);
-		Assert.Equal(moving, Caption(star, star.SpeechMovingObj));
+		Assert.Equal(moving, Caption(star.SpeechMovingObj));
 		scene.Command("walk " + GameScene.TutorialTargets.x + " " + GameScene.TutorialTargets.z);
 		scene.Frames(90);
-		Assert.Equal("Tire sur les bouteilles - vise et appuie sur Feu.", Caption(star, star.SpeechShootBottlesObj));
+		Assert.Equal("Tire sur les bouteilles - vise et appuie sur Feu.", Caption(star.SpeechShootBottlesObj));
 		Assert.False(star.SpeechMovingObj.activeSelf);
 	}
 

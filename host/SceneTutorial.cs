@@ -126,7 +126,7 @@ public partial class GameScene
 			}
 		}
 
-		// The zombies of the zombie modes' archery stage, shown by SetUp's count of pick-ups; their colliders tagged for the arrows.
+		// The zombies of the zombie modes' archery stage, shown at the tenth pick-up; their colliders tagged for the arrows.
 		TutorialZombies zombies = Get<TutorialZombies>();
 		zombies.transform.parent = parts;
 		TutorialPlace(zombies.AllZombieObj, zombies.transform, TutorialTargets + new Vector3(0f, 0f, 20f));

@@ -87,6 +87,9 @@ public class TutorialTests : TestScene
 		Assert.True(star.SpeechMovingObj.activeSelf);
 		scene.Command("walk " + GameScene.TutorialTargets.x + " " + (GameScene.TutorialTargets.z - 2f));
 		Assert.False(star.StarBurstObj.activeSelf);
+		scene.Click("AIHumanCharacterController.UseCompoundBow");
+		Assert.True(star.SpeechSelectHandGunObj.activeSelf);
+		scene.Click("AIHumanCharacterController.UsePistol");
 		GameObject[] captions = { star.SpeechShootBottlesObj, star.SpeechDoubleTapObj, star.SpeechSensitivityObj, star.SpeechPickUpsObj };
 		for (int i = 1; i < 4; i++)
 		{

@@ -1834,7 +1834,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				dir.Normalize();
 				dir.x *= 250f;
 				dir.z *= 250f;
-				ProxMineRigidBody[1].AddForce(dir.x, ProxMineYForce, dir.z);
+				ProxMineRigidBody[ProxMineNo].AddForce(dir.x, ProxMineYForce, dir.z);
 			}
 		}
 		
@@ -2834,6 +2834,7 @@ public class AIHumanCharacterController : MonoBehaviour
 			
 			iLoop++;
 		}
+		QuestNewScrolls();
 	}
 
 	public void PickUpGunClip() {

@@ -15,7 +15,7 @@ public partial class GameScene
 	// Arrays with no length in their declaration get the length their loops read.
 	const int DefaultArrayLength = 140;
 	static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> {
-		{ "ShopBuyChoiceObj", 72 }, { "AnimalsQuestUnlocked", 72 }, { "MapGCObj", 40 }, { "HumanSpawnTransform", 280 }, { "DinoSpawnTransform", 140 }, { "SpawnTransform", 140 },
+		{ "ShopBuyChoiceObj", 72 }, { "MapGCObj", 40 }, { "HumanSpawnTransform", 280 }, { "DinoSpawnTransform", 140 }, { "SpawnTransform", 140 },
 	};
 	static readonly Dictionary<Type, string> Tags = new Dictionary<Type, string> {
 		{ typeof(LoadMainLoop), "LoadingMainLoop" }, { typeof(MenuMainLoop), "MenuMainLoop" }, { typeof(GameControlScripts), "AreaParts" },

@@ -35,16 +35,14 @@ public partial class GameScene
 		else icons = new[] { messages.MapGCDilophosaurusTransform, messages.MapGCTRexTransform, messages.MapGCTriceratopsTransform, messages.MapGCParasaurolohusTransform, messages.MapGCEuoplocephalusTransform, messages.MapGCSpinosaurusTransform, messages.MapGCDimetrodonTransform };
 		for (int i = 0; i < icons.Length; i++) messages.MapGCObj[i + 1] = icons[i].gameObject;
 
-		// The tracker's star: one object with its agent, for the tracker and the tutorial alike.
-		GameObject star = main.StarBurstObj;
-		NavMeshAgent agent = star.GetComponent<NavMeshAgent>();
-		if (agent == null) agent = star.AddComponent<NavMeshAgent>();
+		// The tracker's star: its own, shown with the tracker (the tutorial's star is the tutorial's).
+		GameObject star = new GameObject("TrackerStarBurst");
+		star.transform.parent = main.StarBurstTrackerObj.transform;
+		NavMeshAgent agent = star.AddComponent<NavMeshAgent>();
 		agent.speed = StarBurstSpeed;
+		main.StarBurstObj = star;
 		main.StarBurstTransform = star.transform;
 		main.StarBurstNavMeshAgent = agent;
-		StarBurstController tutorialStar = Get<StarBurstController>();
-		tutorialStar.StarBurstTransform = star.transform;
-		tutorialStar.StarBurstNavMeshAgent = agent;
 		main.TrackerTargetTransform.position = TrackerTarget;
 		// The tracker, shop item 63, is in every game's shop.
 		main.IsDinosaur[63] = main.IsSafari[63] = main.IsIceAge[63] = main.IsTrophyHunt[63] = main.IsFortress[63] = main.IsAssassin[63] = true;

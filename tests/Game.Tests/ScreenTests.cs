@@ -120,7 +120,7 @@ public class ScreenTests : TestScene
 		scene.Frames(30);
 		Assert.Equal(start - GameScene.StarBurstSpeed, Vector3.Distance(main.StarBurstTransform.position, GameScene.TrackerTarget), 1);
 		scene.Click("MainLoop.TrackerToggle");
-		Assert.False(main.StarBurstTrackerObj.activeSelf);
+		Assert.False(main.StarBurstObj.activeInHierarchy);
 		Assert.True(main.TrackerSymbolOff.activeSelf);
 	}
 

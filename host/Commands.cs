@@ -148,7 +148,7 @@ public partial class GameScene
 		return text.ToString();
 	}
 
-	static readonly string[] ScreenNames = { "GUIObj", "Screen", "Continue", "AdBanner", "Menu UI", "HelpObj", "Scroll" };
+	static readonly string[] ScreenNames = { "GUIObj", "Screen", "Continue", "AdBanner", "Menu UI", "HelpObj" };
 
 	static bool Shown(string name)
 	{

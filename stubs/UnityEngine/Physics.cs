@@ -130,6 +130,7 @@ namespace UnityEngine
     {
         Vector3 vel;
         bool sleeping;
+        Vector3 restingAt;
 
         public Vector3 velocity { get { return vel; } set { vel = value; sleeping = false; } }
         public Vector3 angularVelocity { get; set; }
@@ -158,12 +159,13 @@ namespace UnityEngine
             AddForce(dir * explosionForce * scale);
         }
 
-        public void Sleep() { vel = Vector3.zero; angularVelocity = Vector3.zero; sleeping = true; }
+        public void Sleep() { vel = Vector3.zero; angularVelocity = Vector3.zero; sleeping = true; restingAt = transform.position; }
         public void WakeUp() { sleeping = false; }
         public bool IsSleeping() { return sleeping; }
 
         internal void Simulate(float dt)
         {
+            if (sleeping && transform.position != restingAt) sleeping = false; // moved by hand: wakes, as a teleport does in Unity
             if (isKinematic || sleeping || !go.activeInHierarchy) return;
             if (useGravity) vel += Physics.gravity * dt;
             vel *= Mathf.Clamp01(1f - drag * dt);
@@ -179,6 +181,7 @@ namespace UnityEngine
                 sleeping = true;
             }
             transform.position = next;
+            restingAt = next;
         }
     }
 }

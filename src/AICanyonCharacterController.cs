@@ -188,7 +188,7 @@ public class AICanyonCharacterController: MonoBehaviour
     public GameObject MineExposion;
     public bool GasCanisterOn = false;
     public Transform GasCanisterTrans;
-    public float GasHealth = 0f;
+    public float GasHealth = 100f;
 
 
     //Animal array group for pause time etc
@@ -567,7 +567,7 @@ public class AICanyonCharacterController: MonoBehaviour
         }
         AnimalAnimation.cullingType = AnimationCullingType.AlwaysAnimate;
         // Dino Xp Award
-        OurDinoMainLoop.AwardCalc = XpAddValue;
+        OurDinoMainLoop.AwardCalc += XpAddValue;
         OurDinoMainLoop.ShotSomething();
     }
 
@@ -594,6 +594,7 @@ public class AICanyonCharacterController: MonoBehaviour
             }
             else
             {
+                HitLocation = HitPoint;
                 MissedAnimal();
             }
         }
@@ -622,6 +623,7 @@ public class AICanyonCharacterController: MonoBehaviour
             }
             else
             {
+                HitLocation = HitPoint;
                 MissedAnimal();
             }
         }
@@ -769,6 +771,7 @@ public class AICanyonCharacterController: MonoBehaviour
             AnimaCanyonRun = true;
 
             AnimalHitCount = 0;
+            GasHealth = 100f;
 
             AnimalRenderer.material = AnimalFadeMaterial;
             AnimalFadeDead = 0f;

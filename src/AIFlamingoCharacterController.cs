@@ -682,6 +682,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			AnimalInRangeDistance = OurDinoMainLoop.FarClipPlaneMax + 10;
 			AnimalDying = false;
 			AnimalDead = false;
+			AnimalHitCount = 0;
 
 			FlamingoWalking = false;
 			FlamingoFlying = false;

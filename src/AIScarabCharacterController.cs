@@ -150,6 +150,7 @@ public class AIScarabCharacterController : MonoBehaviour
 						ScarabsComingOut = true;
 						ScarabsAttackNo = iLoop;
 						ScarabsHowMany = rndIntNo = Random.Range(3,12);
+						ScarabsDeadCountNo = 0;
 						
 						ScarabAllObj.SetActive(true);
 						
@@ -195,7 +196,6 @@ public class AIScarabCharacterController : MonoBehaviour
 		
 		if(ScarabsComingOut)
 		{
-			ScarabsDeadCountNo = 0;
 			ScarabsFarAwayNo = 0;
 			
 			ScLoop = 0;
@@ -208,10 +208,6 @@ public class AIScarabCharacterController : MonoBehaviour
 						ScarabObj[ScLoop].SetActive(false);
 						ScarabDead[ScLoop] = true;
 						ScarabDying[ScLoop] = false;
-					}
-					
-					if(ScarabDead[ScLoop])
-					{
 						ScarabsDeadCountNo ++;
 					}
 					
@@ -295,7 +291,7 @@ public class AIScarabCharacterController : MonoBehaviour
 						if(AnimalDistance>60)
 						{
 							ScarabsFarAwayNo ++;
-							if(ScarabsFarAwayNo == ScarabsHowMany)
+							if(ScarabsFarAwayNo + ScarabsDeadCountNo == ScarabsHowMany)
 							{
 								ScarabsComingOut = false;
 								ScarabAllObj.SetActive(false);

@@ -65,6 +65,9 @@ public partial class GameScene
 		first.AnimalHasTail = true;
 		first.AnimalTailColTrans.localPosition = new Vector3(0f, 1f, -6f);
 		first.SpawnMax = 10;
+		Drop(first.SafeAreaTransform);
+		Drop(first.SpawnTransform);
+		first.SpawnTransform = Points(first.SpawnMax, "Brontosaurus spawn", first.transform);
 		Spread(first.SpawnTransform, 5, new Vector3(420f, 0f, 260f), 20f);
 		first.AnimalScaredOfRanger = true;
 		first.AnimalWalkSpeed = 1f;
@@ -100,7 +103,7 @@ public partial class GameScene
 			if (unique > Brontosauruses && unique <= Brontosauruses + Raptors)
 			{
 				animal.Raptor = true;
-				animal.AnimalBodyObj.name = "Raptor body";
+				animal.AnimalColObj.name = "Raptor";
 				animal.AnimalNo = RaptorShopNo;
 				animal.AnimalCanRunLeap = true;
 				animal.SfxCanRoar = true;
@@ -111,7 +114,7 @@ public partial class GameScene
 			if (unique > Brontosauruses + Raptors)
 			{
 				animal.Velociraptor = true;
-				animal.AnimalBodyObj.name = "Velociraptor body";
+				animal.AnimalColObj.name = "Velociraptor";
 				animal.AnimalNo = VelociraptorShopNo;
 				animal.SfxCanCallOut = true;
 				animal.AnimalRushAttack = true;
@@ -131,6 +134,8 @@ public partial class GameScene
 		AICanyonCharacterController first = Get<AICanyonCharacterController>();
 		Body(first, new Vector3(1.2f, 1.6f, 2.2f));
 		first.AnimalGallopSound.loop = true;
+		Drop(first.SpawnTransform);
+		Drop(first.SuvannahTransform);
 		first.AnimalShopNo = CanyonShopNo;
 		first.AnimalTypeNo = CanyonShopNo;
 		first.AnimalRunSpeed = 7f;
@@ -163,6 +168,7 @@ public partial class GameScene
 		first.AnimalWalkBodyObj.name = "Flamingo body";
 		first.AnimalFlyBodyObj.name = "Flamingo flying body";
 		first.SpawnMax = Get<SceneController>().FlamingoSpawnMax;
+		Drop(first.SpawnTransform);
 		first.SpawnTransform = (Transform[])Get<SceneController>().FlamingoSpawnTransform.Clone();
 		first.AnimalShopNo = FlamingoShopNo;
 		first.AnimalTypeNo = FlamingoShopNo;
@@ -231,9 +237,10 @@ public partial class GameScene
 		ragdoll.BodyTransform = model.transform;
 		first.OurRagdollInstantiator = ragdoll;
 		first.SpawnMax = Get<SceneController>().DinoLocalSpawnMax;
+		Drop(first.SpawnTransform);
 		first.SpawnTransform = (Transform[])Get<SceneController>().DinoSpawnTransform.Clone();
-		model.name = "Pteradactyl";
-		body.name = "Pteradactyl body";
+		model.name = "Pteradactyl model";
+		body.name = "Pteradactyl";
 		first.PterRagObj.name = "Pteradactyl ragdoll";
 		first.AnimalShopNo = PteradactylShopNo;
 		first.PterdactylFlySpeed = 7f;
@@ -269,8 +276,8 @@ public partial class GameScene
 			GameObject scarab = swarm.ScarabObj[i];
 			GameObject col = swarm.ScarabColObj[i];
 			scarab.transform.parent = swarm.ScarabAllObj.transform;
-			scarab.name = "Scarab";
-			col.name = "Scarab body";
+			scarab.name = "Scarab body";
+			col.name = "Scarab";
 			Drop(swarm.ScarabTransform[i], swarm.ScarabAnimation[i], swarm.ScarabRenderer[i], swarm.ScarabRigidbody[i], swarm.ScarabColTrans[i]);
 			swarm.ScarabTransform[i] = scarab.transform;
 			swarm.ScarabAnimation[i] = scarab.AddComponent<Animation>();
@@ -286,7 +293,7 @@ public partial class GameScene
 		}
 	}
 
-	// An animal's body as its prefab holds it: the model moves (agent, animation, sounds); its body holds renderer, collider and rigidbody.
+	// An animal's body as its prefab holds it: the model moves (agent, animation, sounds); its body holds the renderer, and the body's collider its rigidbody.
 	void Body(MonoBehaviour animal, Vector3 size)
 	{
 		GameObject model = (GameObject)Field(animal, "AnimalObj");
@@ -299,10 +306,12 @@ public partial class GameScene
 		body.transform.localPosition = new Vector3(0f, size.y / 2f, 0f);
 		body.transform.localScale = size;
 		Part<Renderer>(animal, "AnimalRenderer", body);
-		Part<Collider>(animal, "AnimalCollider", body);
-		Part<Rigidbody>(animal, "AnimalRigidbody", body).isKinematic = true;
-		Own(animal, "AnimalColObj", body);
-		Own(animal, "AnimalColTrans", body.transform);
+		GameObject col = (GameObject)Field(animal, "AnimalColObj");
+		col.transform.parent = body.transform;
+		col.transform.localPosition = Vector3.zero;
+		Part<Collider>(animal, "AnimalCollider", col);
+		Part<Rigidbody>(animal, "AnimalRigidbody", col).isKinematic = true;
+		Own(animal, "AnimalColTrans", col.transform);
 		foreach (string name in new[] { "AnimalSound", "AnimalGallopSound", "MeerkatSound", "MonkeySound" })
 		{
 			if (animal.GetType().GetField(name) != null) Part<AudioSource>(animal, name, model);
@@ -315,8 +324,8 @@ public partial class GameScene
 		}
 		if (animal.GetType().GetField("AnimalAttackTransform") != null) ((Transform)Field(animal, "AnimalAttackTransform")).localPosition = new Vector3(0f, 0f, size.z);
 		if (animal.GetType().GetField("AnimalTailRigidbody") != null) ((Rigidbody)Field(animal, "AnimalTailRigidbody")).isKinematic = true;
-		model.name = animal.GetType().Name.Replace("AI", "").Replace("CharacterController", "").Replace("Controller", "");
-		body.name = model.name + " body";
+		col.name = animal.GetType().Name.Replace("AI", "").Replace("CharacterController", "").Replace("Controller", "");
+		body.name = col.name + " body";
 	}
 
 	// A Brontosaurus-class animal's calls, on its own sound controller.
@@ -399,8 +408,20 @@ public partial class GameScene
 	{
 		foreach (Component old in olds)
 		{
-			if (placeholders.Contains(old.gameObject)) UnityEngine.Object.Destroy(old.gameObject);
+			if (old != null && placeholders.Contains(old.gameObject)) UnityEngine.Object.Destroy(old.gameObject);
 		}
+	}
+
+	// New points of a prefab's own.
+	static Transform[] Points(int count, string name, Transform parent)
+	{
+		Transform[] points = new Transform[count];
+		for (int i = 0; i < count; i++)
+		{
+			points[i] = new GameObject(name).transform;
+			points[i].parent = parent;
+		}
+		return points;
 	}
 
 	static void Under(GameObject parent, params GameObject[] children)

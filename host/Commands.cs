@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public partial class GameScene
 {
 	public const float WalkSpeed = 4f;
-	const string Help = "commands: frames N | press ACTION | hold ACTION | release ACTION | axis ACTION VALUE | key NAME | stick AXIS VALUE | click Class.Method [ARG] | send MESSAGE [ARG] | walk X Z | aim X Y Z | screen | look | quit";
+	const string Help = "commands: frames N | press ACTION | hold ACTION | release ACTION | axis ACTION VALUE | key NAME | stick AXIS VALUE | click Class.Method [ARG] | send MESSAGE [N | X Y Z] | walk X Z | aim X Y Z | screen | look | quit";
 
 	public Rewired.Player Player { get { return Rewired.ReInput.players.GetPlayer(Get<MainLoop>().playerId); } }
 
@@ -35,7 +35,7 @@ public partial class GameScene
 				case "key": Input.PressKey(Key(words[1])); Frames(1); break;
 				case "stick": ETCInput.SetAxis(words[1], Number(words[2])); break;
 				case "click": Click(words[1], words.Length > 2 ? words[2] : null); break;
-				case "send": Send(words[1], words.Length > 2 ? words[2] : null); break;
+				case "send": Send(words[1], words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : null); break;
 				case "walk": Walk(new Vector3(Number(words[1]), RangerObj.transform.position.y, Number(words[2]))); break;
 				case "aim": Aim(new Vector3(Number(words[1]), Number(words[2]), Number(words[3]))); break;
 				case "screen": Console.Write(Screen()); break;
@@ -96,7 +96,14 @@ public partial class GameScene
 	{
 		GameObject animals = Get<MainLoop>().AnimalsObj;
 		if (argument == null) animals.BroadcastMessage(message, SendMessageOptions.DontRequireReceiver);
-		else animals.BroadcastMessage(message, Number(argument), SendMessageOptions.DontRequireReceiver);
+		else
+		{
+			// A whole number (UpdateOn, CanyonOn, MakePause), a point (Explosion) or a number.
+			string[] parts = argument.Split(' ');
+			int whole;
+			object value = parts.Length == 3 ? new Vector3(Number(parts[0]), Number(parts[1]), Number(parts[2])) : int.TryParse(argument, out whole) ? whole : (object)Number(argument);
+			animals.BroadcastMessage(message, value, SendMessageOptions.DontRequireReceiver);
+		}
 		Frames(1);
 	}
 

@@ -32,9 +32,9 @@ public partial class GameScene
 		scene.IceAgeSpawnMax = 130;
 		Spread(scene.IceAgeSpawnTransform, 13, new Vector3(50f, 0f, 25f), 70f);
 		scene.CanyonSpawnMax = 10;
-		Spread(scene.CanyonSpawnTransform, 5, new Vector3(950f, 0f, 100f), 12f);
+		Spread(scene.CanyonSpawnTransform, 5, new Vector3(720f, 0f, 100f), 12f);
 		scene.CanyonSvannahMax = 16;
-		Spread(scene.CanyonSvannahTransform, 4, new Vector3(600f, 0f, 100f), 60f);
+		Spread(scene.CanyonSvannahTransform, 4, new Vector3(600f, 0f, 100f), 20f);
 		scene.FlamingoSpawnMax = 20;
 		Spread(scene.FlamingoSpawnTransform, 5, new Vector3(300f, 0f, 800f), 30f);
 		scene.MeerkatSpawnMax = 12;
@@ -138,7 +138,7 @@ public partial class GameScene
 		Drop(first.SuvannahTransform);
 		first.AnimalShopNo = CanyonShopNo;
 		first.AnimalTypeNo = CanyonShopNo;
-		first.AnimalRunSpeed = 7f;
+		first.AnimalRunSpeed = 10f;
 		first.AnimalWalkSpeed = 1.2f;
 		first.AnimalHitCountDie = 2;
 		first.XpAddValue = 3f;

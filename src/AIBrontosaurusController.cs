@@ -442,7 +442,7 @@ public class AIBrontosaurusController : MonoBehaviour
 				if (AnimalCanKill == true)
 				{
 					// Ranger dead 
-					if (RangerDistance < AnimalKillDistance && RangerReady == true && RangerDead == false)
+					if (RangerDistance < AnimalKillDistance && RangerReady == true && RangerDead == false && Velociraptor == false)
 					{
 						
 						OurHumanAI.OnDie();

@@ -223,6 +223,7 @@ public partial class GameScene
 		Part<AudioSource>(first, "PterdactylScreamSound", model);
 		body.transform.parent = model.transform;
 		body.transform.localScale = new Vector3(3f, 0.6f, 1.5f);
+		body.transform.localPosition = new Vector3(0f, 1f, 0f);
 		Part<Renderer>(first, "PterdactylRenderer", body);
 		body.AddComponent<BoxCollider>();
 		Part<Rigidbody>(first, "PterdactylRigidbody", body).isKinematic = true;
@@ -289,7 +290,8 @@ public partial class GameScene
 			swarm.ScarabRigidbody[i].isKinematic = true;
 			swarm.ScarabColTrans[i] = col.transform;
 			swarm.ScarabLookAt[i].parent = scarab.transform;
-			swarm.ScarabFaceAssassin[i].parent = swarm.ScarabAllObj.transform;
+			swarm.ScarabFaceAssassin[i].parent = scarab.transform;
+			swarm.ScarabFaceAssassin[i].localPosition = new Vector3(0f, 0f, 0.2f);
 		}
 	}
 

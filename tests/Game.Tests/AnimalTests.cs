@@ -161,4 +161,99 @@ public class AnimalTests : TestScene
 		scene.Command("send CanyonOff");
 		Assert.True(herd.All(a => !a.AnimalObj.activeSelf));
 	}
+
+	[Fact]
+	public void AFlamingoTakesOffFromANearMissFliesAndLandsAndRespawnedTakesItsHitsAgain()
+	{
+		Play("Safari2Game", GameScene.FlamingoShopNo);
+		AIFlamingoCharacterController flamingo = All<AIFlamingoCharacterController>()[0];
+		Assert.True(flamingo.FlamingOnFoot);
+		Near(flamingo.AnimalTransform.position, 20f);
+		Shoot(flamingo.AnimalTransform.position + new Vector3(2f, 0f, 0f));
+		Assert.True(flamingo.FlamingoTakeOffRun);
+		Vector3 from = flamingo.AnimalTransform.position;
+		for (int i = 0; i < 60 && !flamingo.FlamingoFlying; i++) scene.Frames(10);
+		Assert.True(flamingo.AnimalFlyObj.activeSelf && !flamingo.AnimalWalkObj.activeSelf);
+		for (int i = 0; i < 60 && !flamingo.FlamingOnFoot; i++) scene.Frames(10);
+		Assert.True(flamingo.AnimalWalkObj.activeSelf);
+		Assert.True(Vector3.Distance(from, flamingo.AnimalTransform.position) > 40f);
+		Send("Explosion", flamingo.AnimalTransform.position);
+		for (int i = 0; i < 30 && (flamingo.AnimalDying || flamingo.AnimalDead); i++) scene.Frames(10);
+		Near(flamingo.AnimalTransform.position, 15f);
+		Shoot(flamingo.AnimalWalkColTrans.position);
+		Assert.Equal(1, flamingo.AnimalHitCount);
+		Assert.False(flamingo.AnimalDying);
+	}
+
+	[Fact]
+	public void MeerkatsGoDownAndUpAtTheirMoundsAndAMonkeyIdlesInItsTreeTillShot()
+	{
+		Play("Safari2Game", GameScene.MeerkatShopNo, GameScene.MonkeyShopNo);
+		AIMeerkatCharacterController meerkat = All<AIMeerkatCharacterController>()[0];
+		SceneController spawns = scene.Get<SceneController>();
+		Assert.Contains(spawns.MeerkatTransform[meerkat.MeerkatNo], spawns.MeerkatSpawnTransform);
+		for (int i = 0; i < 10 && !meerkat.AnimalDown; i++) Near(meerkat.AnimalTransform.position, 1f, 10);
+		Assert.True(meerkat.AnimalDown);
+		for (int i = 0; i < 10 && !meerkat.AnimalUp; i++) scene.Frames(10);
+		Assert.Equal(spawns.MeerkatTransform[meerkat.MeerkatNo].position.x, meerkat.AnimalTransform.position.x);
+
+		AIMonkeyCharacterController monkey = All<AIMonkeyCharacterController>()[0];
+		Near(monkey.AnimalTransform.position, 10f, 30);
+		Assert.True(monkey.AnimalObj.activeSelf && !monkey.AnimalDying);
+		Shoot(monkey.AnimalColTrans.position);
+		Assert.True(monkey.AnimalDying);
+		scene.Frames(140);
+		Assert.False(monkey.AnimalDead || monkey.AnimalDying);
+		Assert.Equal(spawns.MonkeyTransform[monkey.MonkeyNo].position, monkey.AnimalTransform.position);
+	}
+
+	[Fact]
+	public void APteradactylSwoopsAndBitesAndShotFallsAsARagdollThatFades()
+	{
+		Play("Dino2Game", GameScene.PteradactylShopNo);
+		AIPteradactylCharacterController pteradactyl = All<AIPteradactylCharacterController>()[0];
+		Assert.False(pteradactyl.PterdactylObj.activeSelf);
+		scene.Command("send UpdateOn");
+		scene.Command("send Restart");
+		Assert.True(pteradactyl.PterdactylObj.activeSelf && (pteradactyl.PterdactylFlap || pteradactyl.PterdactylGlide));
+		scene.Frames(25);
+		Near(pteradactyl.Pterdactyl.position, 60f);
+		for (int i = 0; i < 60 && main.HealthPercentLabel.text == "15%"; i++) scene.Frames(10);
+		Assert.Equal("10%", main.HealthPercentLabel.text);
+		Shoot(pteradactyl.PterdactylColTrans.position);
+		// Both swoop on him: the one the shot hit dies.
+		pteradactyl = All<AIPteradactylCharacterController>().Single(p => p.PterdactylRigidbody == scene.Get<GunAimer>().RayHitSomething.rigidbody);
+		Assert.True(pteradactyl.PterdactylDying || pteradactyl.PterdactylDead);
+		Assert.True(pteradactyl.PterRagObj.activeSelf);
+		scene.Frames(110);
+		Assert.False(pteradactyl.PterRagObj.activeSelf);
+		Assert.False(pteradactyl.PterdactylDead);
+	}
+
+	[Fact]
+	public void AScarabSwarmComesOutOfAMoundDrainsHealthAndWithOneKilledEndsWhenLeftBehind()
+	{
+		Play("Dino2Game", GameScene.ScarabShopNo);
+		AIScarabCharacterController swarm = All<AIScarabCharacterController>()[0];
+		Near(swarm.ScarabMoundsTransform[0].position, 5f);
+		for (int i = 0; i < 30 && !swarm.ScarabsComingOut; i++) scene.Frames(10);
+		Assert.True(swarm.ScarabAllObj.activeSelf);
+		for (int i = 0; i < 20 && swarm.ScarabPopingOut[0]; i++) scene.Frames(5);
+		Shoot(swarm.ScarabColTrans[0].position + swarm.ScarabTransform[0].forward * swarm.ScarabSpeed[0] * 2f);
+		Assert.Equal(1, swarm.ScarabDying.Count(d => d));
+		for (int i = 0; i < 60 && main.HealthPercentLabel.text == "15%"; i++) scene.Frames(10);
+		Assert.NotEqual("15%", main.HealthPercentLabel.text);
+		scene.RangerObj.transform.position += new Vector3(0f, 0f, 80f);
+		scene.Frames(40);
+		Assert.False(swarm.ScarabsComingOut);
+		Assert.False(swarm.ScarabAllObj.activeSelf);
+	}
+
+	[Fact]
+	public void ThePythonSetsOffToItsDestination()
+	{
+		Play("Dino2Game");
+		AIPythonCharacterController python = scene.Get<AIPythonCharacterController>();
+		Assert.True(Vector3.Distance(python.AnimalTransform.position, python.SnakeDestination.position) < 39f);
+	}
 }

@@ -145,6 +145,7 @@ public class AnimalTests : TestScene
 		Assert.True(herd.All(a => !a.AnimalDying));
 		// A missed shot near an idle one makes it run.
 		Near(herd[0].AnimalTransform.position, 30f);
+		Assert.False(herd[0].AnimalRun);
 		Shoot(herd[0].AnimalTransform.position + new Vector3(3f, 0f, 3f));
 		Assert.True(herd[0].AnimalRun);
 		// Two kills before the award tween ends: both animals' XP.
@@ -167,6 +168,8 @@ public class AnimalTests : TestScene
 	{
 		Play("Safari2Game", GameScene.FlamingoShopNo);
 		AIFlamingoCharacterController flamingo = All<AIFlamingoCharacterController>()[0];
+		// One flamingo alone, none other in the line of fire.
+		foreach (AIFlamingoCharacterController other in All<AIFlamingoCharacterController>().Skip(1)) other.AnimalsOff();
 		Assert.True(flamingo.FlamingOnFoot);
 		Near(flamingo.AnimalTransform.position, 20f);
 		Shoot(flamingo.AnimalTransform.position + new Vector3(2f, 0f, 0f));
@@ -177,7 +180,10 @@ public class AnimalTests : TestScene
 		for (int i = 0; i < 60 && !flamingo.FlamingOnFoot; i++) scene.Frames(10);
 		Assert.True(flamingo.AnimalWalkObj.activeSelf);
 		Assert.True(Vector3.Distance(from, flamingo.AnimalTransform.position) > 40f);
-		Send("Explosion", flamingo.AnimalTransform.position);
+		Near(flamingo.AnimalTransform.position, 15f, 2);
+		Shoot(flamingo.AnimalWalkColTrans.position);
+		Shoot(flamingo.AnimalWalkColTrans.position);
+		Assert.True(flamingo.AnimalDying);
 		for (int i = 0; i < 30 && (flamingo.AnimalDying || flamingo.AnimalDead); i++) scene.Frames(10);
 		Near(flamingo.AnimalTransform.position, 15f);
 		Shoot(flamingo.AnimalWalkColTrans.position);

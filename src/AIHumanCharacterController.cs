@@ -1255,6 +1255,7 @@ public class AIHumanCharacterController : MonoBehaviour
 
 		OurWeaponStateController.PistolCrossbowOn = false;
 		OurWeaponStateController.CompoundBowOn = false;
+		OurWeaponStateController.gunOn = true;
 		HumanShadow.SetActive(true);
 		HumanRenderer.material = HumanMaterial;
 		OurShooterGameCamera.camOffset.y = 0.4f;
@@ -1833,7 +1834,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				dir.Normalize();
 				dir.x *= 250f;
 				dir.z *= 250f;
-				ProxMineRigidBody[1].AddForce(dir.x, ProxMineYForce, dir.z);
+				ProxMineRigidBody[ProxMineNo].AddForce(dir.x, ProxMineYForce, dir.z);
 			}
 		}
 		
@@ -2833,6 +2834,7 @@ public class AIHumanCharacterController : MonoBehaviour
 			
 			iLoop++;
 		}
+		QuestNewScrolls();
 	}
 
 	public void PickUpGunClip() {

@@ -105,15 +105,6 @@ public partial class GameScene
 			if (Tags.TryGetValue(type, out tag)) obj.tag = tag;
 			Scripts[type] = (MonoBehaviour)obj.AddComponent(type);
 		}
-		// MainLoop wakes first (Unity's script execution order): the rest read the game flags it takes from the loading screen.
-		GameObject rest = new GameObject("Rest");
-		rest.SetActive(false);
-		foreach (Transform child in Root.transform)
-		{
-			if (child != Scripts[typeof(MainLoop)].transform) child.parent = rest.transform;
-		}
-		foreach (Transform child in rest.transform) child.parent = Root.transform;
-		UnityEngine.Object.Destroy(rest);
 	}
 
 	GameObject Home(string name, string tag, string[] fieldNames)

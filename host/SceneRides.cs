@@ -45,8 +45,8 @@ public partial class GameScene
 		car.CarController = Rehome(car.CarController, jeep);
 		car.JeepNavMeshAgent = Rehome(car.JeepNavMeshAgent, jeep);
 		car.JeepNavMeshAgent.speed = 8f;
-		// The island's ground (the Default layer) is what the exit test looks for below the door.
-		car.ExitLayerMask = 1;
+		// The island's ground is what the exit test looks for below the door.
+		car.ExitLayerMask = 1 << GroundLayer;
 		car.BulletLayerMask = Physics.DefaultRaycastLayers;
 		car.FarClipPlaneMax = 70f;
 
@@ -79,7 +79,9 @@ public partial class GameScene
 		car.NightVisionEffectBullet.enabled = false;
 		Get<NightVisionEffect>().enabled = false;
 
-		// The 4x4 modes' spawn points, where the driver heads for.
+		// The 4x4 modes' spawn points, where the driver heads for; the ranger's Awake takes them when the game's flag is on
+		// (set on MainLoop as its inspector would hold it, since MainLoop wakes after him here).
+		if (Game == "DinoSafariGame" || Game == "Safari4x4Game") SetFlag(main, Game);
 		AIHumanCharacterController human = Get<AIHumanCharacterController>();
 		for (int i = 0; i < human.SafariJeepSpawnTransform.Length; i++)
 		{

@@ -2,26 +2,31 @@ using UnityEngine;
 
 public class SceneCharacters : MonoBehaviour
 {
-	public bool[] HumanAlive;
+	[Header("Slots")]
 	public int HumanAliveNo;
-	public bool[] HumanBitten;
-	public float HumanInAreaDistanceMax;
-	public float HumanInAreaDistanceMin;
-	public float HumanRunSpeed;
-	public float HumanWalkSpeed;
-	public Transform[] HumansAliveTransform;
-	public int JeepPassengersNo;
-	public GameObject[] JeepPoObj;
-	public Transform[] JeepPoTrans;
-	public float RangerFollowDistanceMax;
-	public float RangerFollowDistanceMin;
-	public bool[] ZombieAlive;
 	public int ZombieAliveNo;
-	public Transform[] ZombieAliveTransform;
-	public bool[] ZombieGrabbing;
+	public bool[] HumanAlive;
+	public bool[] HumanBitten;
+	public Transform[] HumansAliveTransform;
+	public bool[] ZombieAlive;
 	public bool[] ZombieGrounded;
+	public bool[] ZombieGrabbing;
 	public int[] ZombiePersueNo;
-	public float ZombieRunSpeed;
+	public Transform[] ZombieAliveTransform;
+	[Header("Jeep Seats")]
+	public GameObject[] JeepPoObj = new GameObject[5];
+	public Transform[] JeepPoTrans = new Transform[5];
+	public int JeepPassengersNo;
+	[Header("Ranger")]
+	public float RangerFollowDistanceMin;
+	public float RangerFollowDistanceMax;
+	[Header("Human")]
+	public float HumanInAreaDistanceMin;
+	public float HumanInAreaDistanceMax;
+	public float HumanWalkSpeed;
+	public float HumanRunSpeed;
+	[Header("Zombie")]
 	public float ZombieWalkSpeed;
+	public float ZombieRunSpeed;
 	public float ZombieXpAddValue;
 }

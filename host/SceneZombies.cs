@@ -54,9 +54,9 @@ public partial class GameScene
 		first.ZombieRenderer = first.ZombieMesh;
 		Discard(first.ZombieHeadAudioSource);
 		first.ZombieHeadAudioSource = first.ZombieHeadTrans.gameObject.AddComponent<AudioSource>();
-		// The clips' lengths: a grab outlasts the civilian's struggle, so the zombie learns whether he was bitten.
-		Clips(first.HumanAnimation, "Char_Attacked1A", 1f, "Char_Attacked1B", 1.5f, "Char_Attacked1C", 1f, "Char_BattleStance", 1f, "Char_Idle2", 2f, "Char_Cower", 2f, "Zomb_Die1", 1.5f, "Zomb_Die3", 2f);
-		Clips(first.ZombieAnimation, "Zomb_Attack1A", 1f, "Zomb_Attack1B", 3f, "Zomb_Feed-getup", 2.33f, "Zomb_Feed", 3f, "Zomb_GetUp", 2f, "Zomb_Die1", 1.5f, "Zomb_Die3", 2f);
+		// The clips' lengths: a grab outlasts the civilian's struggle, so the zombie learns whether he was bitten; he falls before his biter kneels to feed.
+		Clips(first.HumanAnimation, "Char_Attacked1A", 1f, "Char_Attacked1B", 1.5f, "Char_Attacked1C", 1f, "Char_BattleStance", 1f, "Char_Idle2", 2f, "Char_Cower", 2f, "Zomb_Die1", 1f, "Zomb_Die3", 2f);
+		Clips(first.ZombieAnimation, "Zomb_Attack1A", 1f, "Zomb_Attack1B", 4f, "Zomb_Feed-getup", 2.33f, "Zomb_Feed", 3f, "Zomb_GetUp", 2f, "Zomb_Die1", 1.5f, "Zomb_Die3", 2f);
 		// The zombie body shows only when a zombie is near or a civilian rises.
 		first.ZombieObj.SetActive(false);
 

@@ -9,9 +9,10 @@ public class ZombieTests : TestScene
 	MainLoop main;
 	SceneCharacters board;
 
-	void Begin()
+	void Begin(params int[] bought)
 	{
 		PlayerPrefs.SetInt("TutorialNo", 5);
+		foreach (int no in bought) PlayerPrefs.SetInt("ShopSQBought" + no, 1);
 		scene = Start("ZombieSafariGame");
 		main = scene.Get<MainLoop>();
 		board = scene.Get<SceneCharacters>();
@@ -71,6 +72,14 @@ public class ZombieTests : TestScene
 		scene.Aim(point);
 		scene.Player.Press("A");
 		scene.Frames(1);
+	}
+
+	void Throw(Vector3 at, string item)
+	{
+		scene.Aim(at);
+		scene.Player.Press("X");
+		scene.Frames(1);
+		scene.Click("AIHumanCharacterController." + item);
 	}
 
 	// A zombie comes upon a civilian who has just stopped; the end of his struggle decides, from a known seed.
@@ -214,5 +223,33 @@ public class ZombieTests : TestScene
 		Assert.True(feed.time < feedTime);
 		Assert.True(die.time > dieTime);
 		Assert.Equal(1f, zombie.ZombieAnimation["Zomb_Attack1A"].speed);
+	}
+
+	[Fact]
+	public void GasKillsACivilianWhoFollowsTheRangerToTheCanister()
+	{
+		Begin(44);
+		AIZombieController civilian = Civilian();
+		Only(civilian);
+		WalkTo(civilian.HumanTransform, 5f);
+		Until(() => civilian.HumanFollowRanger, 30);
+		Throw(scene.RangerObj.transform.position + new Vector3(0f, 1f, 15f), "UseGasCanister");
+		scene.Frames(60);
+		WalkTo(civilian.GasCanisterTrans, 0f);
+		Until(() => civilian.GasCanisterOn && civilian.HumanDying, 150);
+		Assert.Equal("-1XP", main.SungaAwayLabel.text);
+	}
+
+	[Fact]
+	public void AMineBlowsUpAZombieThatComesNearIt()
+	{
+		Begin(45);
+		AIZombieController zombie = ShownZombie();
+		Only(zombie);
+		WalkTo(zombie.ZombieTransform, 9f);
+		Throw(zombie.ZombieTransform.position, "UseProxMine");
+		Until(() => zombie.ZombieDying || zombie.ZombieKnockedGround, 150);
+		Assert.False(zombie.ProxMineActive[1]);
+		Assert.False(scene.Get<AIHumanCharacterController>().RangerDead);
 	}
 }

@@ -31,13 +31,15 @@ public class ZombieTests : TestScene
 		return near;
 	}
 
+	// The zombie on show nearest the ranger.
 	AIZombieController ShownZombie(AIZombieController but = null)
 	{
+		AIZombieController near = null;
 		foreach (AIZombieController slot in scene.ZombieSlots)
 		{
-			if (slot != but && slot.ZombieAlive && slot.ZombieObj.activeSelf) return slot;
+			if (slot != but && slot.ZombieAlive && slot.ZombieObj.activeSelf && (near == null || slot.RangerDistance < near.RangerDistance)) near = slot;
 		}
-		return null;
+		return near;
 	}
 
 	// Only the slots a test watches stay in play: no other zombie wanders into the ranger while it waits.
@@ -158,6 +160,7 @@ public class ZombieTests : TestScene
 		Until(() => main.XPPercentLabel.text == "11%", 60);
 		Until(() => head.ZombieDead, 90);
 
+		WalkTo(body.ZombieTransform, 15f);
 		Shoot(body.ZombieTransform.position + Vector3.up * 0.5f);
 		Assert.False(body.ZombieDying);
 		Assert.True(body.ZombieKnockedGround);

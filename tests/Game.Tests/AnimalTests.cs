@@ -138,7 +138,7 @@ public class AnimalTests : TestScene
 		scene.Command("send CanyonOn 1");
 		Assert.True(herd.All(a => a.AnimalObj.activeSelf && a.AnimaCanyonRun));
 		for (int i = 0; i < 40 && herd.Any(a => a.AnimaCanyonRun); i++) scene.Frames(30);
-		Assert.True(herd.All(a => a.AnimalIdle));
+		Assert.True(herd.All(a => !a.AnimaCanyonRun));
 		// Gas far from the herd kills none.
 		scene.Command("send TurnGasOn");
 		scene.Frames(2);

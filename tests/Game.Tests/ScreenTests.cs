@@ -7,13 +7,14 @@ public class ScreenTests : TestScene
 	GameScene scene;
 	MainLoop main;
 
-	// A session past the tutorial, the ranger walked away from the island's start.
+	// A session past the tutorial, the ranger (respawned at a random spawn point) set down near 6 8 and walked there.
 	void Play(string game = "Dino2Game", params string[] flags)
 	{
 		scene = Start(game, flags);
 		scene.Click("MenuMainLoop.Play");
 		scene.Frames(30);
 		scene.Click("MainLoop.TutorialEnd");
+		scene.RangerObj.transform.position = new Vector3(6f, 0f, 5f);
 		scene.Command("walk 6 8");
 		main = scene.Get<MainLoop>();
 	}

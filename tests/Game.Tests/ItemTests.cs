@@ -209,7 +209,8 @@ public class ItemTests : TestScene
 		canyon.AnimalTransform.position = new Vector3(50f, 0f, 50f);
 		for (int i = 0; i < 50 && human.BonesAmount != 4; i++) canyon.Die();
 		Assert.Equal(4, human.BonesAmount);
-		scene.Frames(60);
+		// The kills' throws add up: wait till every bone has landed.
+		for (int i = 0; i < 30 && System.Array.Exists(human.BoneRigidbody, b => b.gameObject.activeSelf && !b.IsSleeping()); i++) scene.Frames(10);
 		WalkTo(human.BoneTransform[3].position);
 		Assert.False(human.BonesAlive);
 		Assert.True(human.GoldenBoneMessageObj.activeSelf);

@@ -143,11 +143,12 @@ public class AnimalTests : TestScene
 		scene.Command("send TurnGasOn");
 		scene.Frames(2);
 		Assert.True(herd.All(a => !a.AnimalDying));
-		// A missed shot near an idle one makes it run.
-		Near(herd[0].AnimalTransform.position, 30f);
-		Assert.False(herd[0].AnimalRun);
-		Shoot(herd[0].AnimalTransform.position + new Vector3(3f, 0f, 3f));
-		Assert.True(herd[0].AnimalRun);
+		// A missed shot near an idle one (others may have wandered off) makes it run.
+		AICanyonCharacterController idle = herd.Last(a => a.AnimalIdle);
+		Near(idle.AnimalTransform.position, 30f);
+		Assert.False(idle.AnimalRun);
+		Shoot(idle.AnimalTransform.position + new Vector3(3f, 0f, 3f));
+		Assert.True(idle.AnimalRun);
 		// Two kills before the award tween ends: both animals' XP.
 		Near(herd[1].AnimalTransform.position, 10f);
 		Shoot(herd[1].AnimalColTrans.position);

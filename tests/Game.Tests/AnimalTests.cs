@@ -176,7 +176,8 @@ public class AnimalTests : TestScene
 		Shoot(flamingo.AnimalTransform.position + new Vector3(2f, 0f, 0f));
 		Assert.True(flamingo.FlamingoTakeOffRun);
 		Vector3 from = flamingo.AnimalTransform.position;
-		for (int i = 0; i < 60 && !flamingo.FlamingoFlying; i++) scene.Frames(10);
+		// Flying may last a frame when the destination drawn is near: watch every frame.
+		for (int i = 0; i < 600 && !flamingo.FlamingoFlying; i++) scene.Frames(1);
 		Assert.True(flamingo.AnimalFlyObj.activeSelf && !flamingo.AnimalWalkObj.activeSelf);
 		for (int i = 0; i < 60 && !flamingo.FlamingOnFoot; i++) scene.Frames(10);
 		Assert.True(flamingo.AnimalWalkObj.activeSelf);

@@ -15,6 +15,8 @@ public class ItemTests : TestScene
 		scene.Click("MenuMainLoop.Play");
 		scene.Frames(30);
 		human = scene.Get<AIHumanCharacterController>();
+		// The animals stand still: these jobs are the items'.
+		scene.Command("send MakePause 100");
 	}
 
 	// The ranger is set down a few steps away and walks up to the point.

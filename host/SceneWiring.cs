@@ -31,6 +31,9 @@ public partial class GameScene
 		FadeScript fade = Get<FadeScript>();
 		fade.FadeCanvasGroup = fade.gameObject.AddComponent<CanvasGroup>();
 		Get<MenuMainLoop>().FadeCanvasObj = fade.gameObject;
+		// The ad banners show only when the menu asks the ad service for them.
+		Get<MenuMainLoop>().AdBannerTopObj.SetActive(false);
+		Get<MenuMainLoop>().AdBannerBottomObj.SetActive(false);
 		Get<GameControlScripts>().OurHumanCharacterController = RangerObj.GetComponent<CharacterController>();
 		Get<RagdollInstantiator>().BodyTransform = RangerObj.transform;
 

@@ -45,6 +45,15 @@ public partial class GameScene
 		characters.ZombieRunSpeed = 1.6f;
 		characters.ZombieXpAddValue = 10f;
 
+		// The jeep's four passenger seats (shared by name with the ranger script's) ride on its body: one beside the driver, three behind.
+		Transform jeep = Get<CarMain>().JeepTransform;
+		Vector3[] seats = { Vector3.zero, new Vector3(0.4f, 0.8f, 0f), new Vector3(-0.5f, 0.9f, -1.1f), new Vector3(0f, 0.9f, -1.1f), new Vector3(0.5f, 0.9f, -1.1f) };
+		for (int i = 1; i < 5; i++)
+		{
+			Place(characters.JeepPoObj[i].transform, jeep.gameObject, seats[i]);
+			Place(characters.JeepPoTrans[i], jeep.gameObject, seats[i]);
+		}
+
 		// HumanObj, HumanTransform, HumanAnimation and HumanRenderer name the ranger's in the other scripts: the civilian gets his own.
 		first.HumanObj = new GameObject("AIZombieController.HumanObj");
 		Body(first.HumanObj, first.HumanRenderObj, first.HumanColObj, ref first.HumanTransform, ref first.HumanAnimation, ref first.HumanNavMeshAgent, ref first.OurHumanLegAnimator, ref first.HumanMesh, ref first.HumanColTrans, ref first.HumanRigidbody, first.HumanHeadTrans);

@@ -117,6 +117,36 @@ public class ZombieTests : TestScene
 		Assert.Empty(Engine.Errors);
 	}
 
+	[Fact]
+	public void AFollowingCivilianTakesASeatWhenTheRangerGetsInRidesAndGetsOutWithHim()
+	{
+		Begin(6);
+		CarMain car = scene.Get<CarMain>();
+		AIZombieController civilian = Civilian();
+		Only(civilian);
+		WalkTo(civilian.HumanTransform, 5f);
+		Until(() => civilian.HumanFollowRanger, 30);
+		Vector3 ranger = scene.RangerObj.transform.position;
+		car.JeepTransform.position = ranger + new Vector3(6f, -ranger.y, 0f);
+		scene.Command("walk " + (ranger.x + 4.1f) + " " + ranger.z);
+		Until(() => civilian.HumanEnterJeep, 60);
+		Assert.Equal(board.JeepPoObj[1].transform, civilian.HumanTransform.parent);
+		Until(() => car.CanJeepDrive, 90);
+		scene.Command("axis Vertical 1");
+		scene.Frames(30);
+		scene.Command("axis Vertical 0");
+		Assert.True(Vector3.Distance(civilian.HumanTransform.position, car.JeepTransform.position) < 1.5f);
+		Assert.True(car.JeepTransform.position.z - ranger.z > 5f);
+
+		scene.Command("press A");
+		scene.Frames(35);
+		Assert.False(civilian.HumanEnterJeep);
+		Assert.Equal(0, board.JeepPassengersNo);
+		Assert.True(Vector3.Distance(civilian.HumanTransform.position, scene.RangerObj.transform.position) < 0.5f);
+		Assert.True(civilian.HumanNavMeshAgent.enabled);
+		Assert.Empty(Engine.Errors);
+	}
+
 	[Theory]
 	[InlineData(29, true)]
 	[InlineData(698, false)]

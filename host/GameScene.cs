@@ -15,7 +15,7 @@ public partial class GameScene
 	// Arrays with no length in their declaration get the length their loops read.
 	const int DefaultArrayLength = 140;
 	static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> {
-		{ "ShopBuyChoiceObj", 72 }, { "MapGCObj", 40 }, { "HumanSpawnTransform", 280 }, { "DinoSpawnTransform", 140 }, { "SpawnTransform", 140 },
+		{ "ShopBuyChoiceObj", 72 }, { "MapGCObj", 40 }, { "HumanSpawnTransform", 280 }, { "SpawnOccupied", 280 }, { "DinoSpawnTransform", 140 }, { "SpawnTransform", 140 },
 	};
 	static readonly Dictionary<Type, string> Tags = new Dictionary<Type, string> {
 		{ typeof(LoadMainLoop), "LoadingMainLoop" }, { typeof(MenuMainLoop), "MenuMainLoop" }, { typeof(GameControlScripts), "AreaParts" },
@@ -30,9 +30,10 @@ public partial class GameScene
 	static readonly Type[] AnimalTypes = { typeof(AIBrontosaurusController), typeof(AICanyonCharacterController), typeof(AIFlamingoCharacterController),
 		typeof(AIMeerkatCharacterController), typeof(AIMonkeyCharacterController), typeof(AIPteradactylCharacterController), typeof(AIPythonCharacterController),
 		typeof(AIScarabCharacterController), typeof(AIZombieController), typeof(AITestBox) };
-	// Unity's Script Execution Order (project settings): these update before the other scripts, so the TV remote's pause screen
-	// does not take the same press of B that opened it.
-	static readonly Type[] ExecutionOrder = { typeof(TVControlsGame) };
+	// Unity's Script Execution Order (project settings): these wake, start and update before the other scripts, so the TV remote's pause screen
+	// does not take the same press of B that opened it, and MainLoop's game and edition flags (copied from LoadMainLoop in its Awake) are set
+	// before the other scripts read them in theirs.
+	static readonly Type[] ExecutionOrder = { typeof(TVControlsGame), typeof(LoadMainLoop), typeof(MainLoop) };
 	static readonly Dictionary<Type, string> Names = new Dictionary<Type, string> { { typeof(AIPortalMirror), "PortalMirror" } };
 
 	public string Game;
@@ -82,15 +83,18 @@ public partial class GameScene
 
 	void CreateScripts()
 	{
-		RangerObj = Home("Ranger", "Ranger", RangerNames);
-		RangerObj.AddComponent<CharacterController>();
-		CameraObj = Home("Main Camera", "MainCamera", CameraNames);
-		CameraObj.AddComponent<Camera>();
-		AnimalsObj = Home("AnimalsObj", "AnimalParent", AnimalRootNames);
 		List<Type> types = new List<Type>(ExecutionOrder);
 		foreach (Type type in typeof(MainLoop).Assembly.GetTypes()) if (!types.Contains(type)) types.Add(type);
 		foreach (Type type in types)
 		{
+			if (RangerObj == null && Array.IndexOf(ExecutionOrder, type) < 0)
+			{
+				RangerObj = Home("Ranger", "Ranger", RangerNames);
+				RangerObj.AddComponent<CharacterController>();
+				CameraObj = Home("Main Camera", "MainCamera", CameraNames);
+				CameraObj.AddComponent<Camera>();
+				AnimalsObj = Home("AnimalsObj", "AnimalParent", AnimalRootNames);
+			}
 			if (!type.IsSubclassOf(typeof(MonoBehaviour)) || type.IsAbstract) continue;
 			GameObject obj;
 			if (type == typeof(GunAimer)) obj = RangerObj;

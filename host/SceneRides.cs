@@ -79,9 +79,7 @@ public partial class GameScene
 		car.NightVisionEffectBullet.enabled = false;
 		Get<NightVisionEffect>().enabled = false;
 
-		// The 4x4 modes' spawn points, where the driver heads for; the ranger's Awake takes them when the game's flag is on
-		// (set on MainLoop as its inspector would hold it, since MainLoop wakes after him here).
-		if (Game == "DinoSafariGame" || Game == "Safari4x4Game") SetFlag(main, Game);
+		// The 4x4 modes' spawn points, where the driver heads for; the ranger's Awake takes them when the game's flag is on.
 		AIHumanCharacterController human = Get<AIHumanCharacterController>();
 		for (int i = 0; i < human.SafariJeepSpawnTransform.Length; i++)
 		{

@@ -18,6 +18,12 @@ public class ZombieTests : TestScene
 		board = scene.Get<SceneCharacters>();
 		scene.Click("MenuMainLoop.Play");
 		scene.Frames(60);
+		// The slots deal themselves at random around the ranger's spawn point: deal again, as their start does, till two zombies show.
+		for (int deal = 0; deal < 50 && ShownZombie(ShownZombie()) == null; deal++)
+		{
+			foreach (AIZombieController slot in scene.ZombieSlots) slot.Activate();
+			scene.Frames(1);
+		}
 	}
 
 	// The civilian nearest the ranger.

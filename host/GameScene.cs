@@ -214,6 +214,18 @@ public partial class GameScene
 		return component;
 	}
 
+	// A component on the object that holds it: the one there, else a new one.
+	static T Part<T>(GameObject obj) where T : Component { return (T)As(obj, typeof(T)); }
+
+	// Placeholders that a part's own object replaces.
+	void Drop(params Component[] olds)
+	{
+		foreach (Component old in olds)
+		{
+			if (old != null && placeholders.Contains(old.gameObject)) UnityEngine.Object.Destroy(old.gameObject);
+		}
+	}
+
 	public string Describe()
 	{
 		return Game + " with " + Scripts.Count + " scripts";

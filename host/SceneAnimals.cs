@@ -399,19 +399,9 @@ public partial class GameScene
 	// A component of the animal's prefab, on the object that holds it.
 	T Part<T>(MonoBehaviour script, string name, GameObject home) where T : Component
 	{
-		T part = home.GetComponent<T>();
-		if (part == null) part = home.AddComponent<T>();
+		T part = Part<T>(home);
 		Own(script, name, part);
 		return part;
-	}
-
-	// Placeholders that the prefab's own objects replace.
-	void Drop(params Component[] olds)
-	{
-		foreach (Component old in olds)
-		{
-			if (old != null && placeholders.Contains(old.gameObject)) UnityEngine.Object.Destroy(old.gameObject);
-		}
 	}
 
 	// New points of a prefab's own.

@@ -210,11 +210,4 @@ public partial class GameScene
 		if (placeholder != null && placeholder.gameObject != obj) UnityEngine.Object.Destroy(placeholder.gameObject);
 		return Part<Rigidbody>(obj);
 	}
-
-	static T Part<T>(GameObject obj) where T : Component
-	{
-		T part = obj.GetComponent<T>();
-		if (part == null) part = obj.AddComponent<T>();
-		return part;
-	}
 }

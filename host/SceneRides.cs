@@ -122,9 +122,8 @@ public partial class GameScene
 	// A part's component on the object it belongs to; the placeholder it replaces goes.
 	T Rehome<T>(T placeholder, GameObject home) where T : Component
 	{
-		if (placeholders.Contains(placeholder.gameObject)) UnityEngine.Object.Destroy(placeholder.gameObject);
-		T component = home.GetComponent<T>();
-		return component != null ? component : home.AddComponent<T>();
+		Drop(placeholder);
+		return Part<T>(home);
 	}
 
 	// A pane the shots hit: its rigidbody's placeholder becomes a kinematic box on the part.

@@ -67,15 +67,4 @@ public partial class GameScene
 		tween.Method = method;
 		tween.Frames = frames;
 	}
-
-	// A placeholder array resized to the length its loops read.
-	public static T[] Resize<T>(T[] array, int length) where T : UnityEngine.Object
-	{
-		T[] sized = new T[length];
-		for (int i = 0; i < length; i++)
-		{
-			sized[i] = i < array.Length ? array[i] : (T)(object)UnityEngine.Object.Instantiate(array[0], Vector3.zero, Quaternion.identity);
-		}
-		return sized;
-	}
 }

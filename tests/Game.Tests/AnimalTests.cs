@@ -13,9 +13,8 @@ public class AnimalTests : TestScene
 	// A game past the tutorial, the shop's animals bought as a completed purchase would.
 	void Play(string game, params int[] bought)
 	{
-		PlayerPrefs.SetInt("TutorialNo", 5);
 		PlayerPrefs.SetInt("AndroidQuality", 1);
-		foreach (int no in bought) PlayerPrefs.SetInt("ShopSQBought" + no, 1);
+		Returning(bought);
 		scene = Start(game);
 		main = scene.Get<MainLoop>();
 		human = scene.Get<AIHumanCharacterController>();

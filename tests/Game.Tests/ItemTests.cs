@@ -9,8 +9,7 @@ public class ItemTests : TestScene
 
 	void Play(params int[] bought)
 	{
-		PlayerPrefs.SetInt("TutorialNo", 5);
-		foreach (int no in bought) PlayerPrefs.SetInt("ShopSQBought" + no, 1);
+		Returning(bought);
 		scene = Start("Dino2Game");
 		scene.Click("MenuMainLoop.Play");
 		scene.Frames(30);

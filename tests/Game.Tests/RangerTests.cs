@@ -9,10 +9,9 @@ public class RangerTests : TestScene
 	WeaponStateController weapons;
 
 	// A game past the tutorial, the ranger 10 m in front of the test box.
-	void Play(params string[] bought)
+	void Play(params int[] bought)
 	{
-		PlayerPrefs.SetInt("TutorialNo", 5);
-		foreach (string key in bought) PlayerPrefs.SetInt(key, 1);
+		Returning(bought);
 		scene = Start("Dino2Game");
 		human = scene.Get<AIHumanCharacterController>();
 		weapons = scene.Get<WeaponStateController>();
@@ -99,7 +98,7 @@ public class RangerTests : TestScene
 	[Fact]
 	public void TheCrossbowFiresAnArrowThenReloads()
 	{
-		Play("ShopSQBought49");
+		Play(49);
 		PlayerPrefs.SetInt("CrossbowArrowsNo", 5);
 		scene.Click("AIHumanCharacterController.UsePistolCrossbow");
 		Assert.True(weapons.PistolCrossbowOn);

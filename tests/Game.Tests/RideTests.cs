@@ -10,8 +10,8 @@ public class RideTests : TestScene
 	// A session with the jeep bought (as a completed purchase leaves it).
 	void Play(string game = "Dino2Game", bool bought = true)
 	{
-		PlayerPrefs.SetInt("TutorialNo", 5);
-		if (bought) PlayerPrefs.SetInt("ShopSQBought6", 1);
+		if (bought) Returning(6);
+		else Returning();
 		scene = Start(game);
 		scene.Click("MenuMainLoop.Play");
 		// Paused and resumed: whatever opened on the first frame (the bottle by him) is closed.

@@ -57,7 +57,7 @@ public class StartTests : TestScene
 	[Fact]
 	public void HomeFadesOutToTheMenuAndPlayStartsANewSession()
 	{
-		PlayerPrefs.SetInt("TutorialNo", 5);
+		Returning();
 		GameScene scene = Start("Safari2Game");
 		MainLoop main = scene.Get<MainLoop>();
 		GameObject menu = scene.Get<MenuMainLoop>().MenuUIObj;
@@ -82,7 +82,7 @@ public class StartTests : TestScene
 	[Fact]
 	public void MapAreasStreamInAndOutWithTheRangersDistance()
 	{
-		PlayerPrefs.SetInt("TutorialNo", 5);
+		Returning();
 		GameScene scene = Start("Dino2Game");
 		MainLoop main = scene.Get<MainLoop>();
 		scene.Click("MenuMainLoop.Play");

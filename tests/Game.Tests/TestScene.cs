@@ -26,6 +26,13 @@ public abstract class TestScene : IDisposable
 		return GameScene.Build(game, flags);
 	}
 
+	// A launch after the tutorial's end, with the shop items bought as a completed purchase leaves them.
+	protected static void Returning(params int[] bought)
+	{
+		PlayerPrefs.SetInt("TutorialNo", 5);
+		foreach (int no in bought) PlayerPrefs.SetInt("ShopSQBought" + no, 1);
+	}
+
 	public void Dispose()
 	{
 		Debug.Listener = Console.WriteLine;

@@ -11,8 +11,7 @@ public class ZombieTests : TestScene
 
 	void Begin(params int[] bought)
 	{
-		PlayerPrefs.SetInt("TutorialNo", 5);
-		foreach (int no in bought) PlayerPrefs.SetInt("ShopSQBought" + no, 1);
+		Returning(bought);
 		scene = Start("ZombieSafariGame");
 		main = scene.Get<MainLoop>();
 		board = scene.Get<SceneCharacters>();

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public partial class GameScene
 {
 	public const float WalkSpeed = 4f;
-	const string Help = "commands: frames N | press ACTION | hold ACTION | release ACTION | axis ACTION VALUE | key NAME | stick AXIS VALUE | click Class.Method [ARG] | send MESSAGE [N | X Y Z] | walk X Z | aim X Y Z | screen | look | quit";
+	const string Help = "commands: frames N | press ACTION | hold ACTION | release ACTION | axis ACTION VALUE | key NAME | stick AXIS VALUE | gyro X Y Z | click Class.Method [ARG] | send MESSAGE [N | X Y Z] | walk X Z | aim X Y Z | screen | look | quit";
 
 	public Rewired.Player Player { get { return Rewired.ReInput.players.GetPlayer(Get<MainLoop>().playerId); } }
 
@@ -34,6 +34,7 @@ public partial class GameScene
 				case "axis": Player.SetAxis(words[1], Number(words[2])); break;
 				case "key": Input.PressKey(Key(words[1])); Frames(1); break;
 				case "stick": ETCInput.SetAxis(words[1], Number(words[2])); break;
+				case "gyro": Input.gyro.rotationRateUnbiased = new Vector3(Number(words[1]), Number(words[2]), Number(words[3])); break;
 				case "click": Click(words[1], words.Length > 2 ? words[2] : null); break;
 				case "send": Send(words[1], words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : null); break;
 				case "walk": Walk(new Vector3(Number(words[1]), RangerObj.transform.position.y, Number(words[2]))); break;

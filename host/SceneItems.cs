@@ -8,12 +8,53 @@ public partial class GameScene
 	public const int GroundLayer = 8;
 	// Shop numbers of the ranger's items (portal, medikits, zip line, gas canister, mines, unlimited logs, night vision): offered in every mode.
 	static readonly int[] ItemShopNos = { 36, 41, 42, 44, 45, 65, 71 };
-	static readonly string[] PostMessages = {
-		"I found a message in a bottle on the island!", "Hunting on the island with my ranger.", "Just bagged a trophy on the island!",
-		"Dinosaurs, safari and ice age: one island.", "My ranger found the treasure chest!", "Out hunting at night by the camp fire.",
-		"Took the zip line over the canyon!", "Through the portal mirror to the other side of the island.", "A supply drop just landed near my ranger.",
-		"Golden bones on the island!", "Another day, another bottle on the beach.", "My quest scroll says hunt the big one.",
-		"Night vision on, the hunt goes on.", "Survived the stampede!", "Come hunt with me on the island!" };
+	// The daily tweet's messages (the bottle scroll's inspector arrays), one row a language in PlayerPrefs "LanguageNo" order.
+	static readonly string[][] PostMessages = {
+		new[] { "I found a message in a bottle on the island!", "Hunting on the island with my ranger.", "Just bagged a trophy on the island!",
+			"Dinosaurs, safari and ice age: one island.", "My ranger found the treasure chest!", "Out hunting at night by the camp fire.",
+			"Took the zip line over the canyon!", "Through the portal mirror to the other side of the island.", "A supply drop just landed near my ranger.",
+			"Golden bones on the island!", "Another day, another bottle on the beach.", "My quest scroll says hunt the big one.",
+			"Night vision on, the hunt goes on.", "Survived the stampede!", "Come hunt with me on the island!" },
+		new[] { "Ho trovato un messaggio in bottiglia sull'isola!", "A caccia sull'isola con il mio ranger.", "Ho appena conquistato un trofeo sull'isola!",
+			"Dinosauri, safari ed era glaciale: un'isola sola.", "Il mio ranger ha trovato lo scrigno del tesoro!", "A caccia di notte accanto al fuoco del campo.",
+			"Ho preso la teleferica sopra il canyon!", "Attraverso lo specchio portale dall'altra parte dell'isola.", "Un rifornimento è appena atterrato vicino al mio ranger.",
+			"Ossa d'oro sull'isola!", "Un altro giorno, un'altra bottiglia sulla spiaggia.", "La mia pergamena della missione dice: caccia il più grande.",
+			"Visione notturna accesa, la caccia continua.", "Sopravvissuto alla carica della mandria!", "Vieni a caccia con me sull'isola!" },
+		new[] { "J'ai trouvé un message dans une bouteille sur l'île !", "À la chasse sur l'île avec mon ranger.", "Je viens de décrocher un trophée sur l'île !",
+			"Dinosaures, safari et ère glaciaire : une seule île.", "Mon ranger a trouvé le coffre au trésor !", "À la chasse de nuit près du feu de camp.",
+			"J'ai pris la tyrolienne au-dessus du canyon !", "Par le miroir-portail, de l'autre côté de l'île.", "Un ravitaillement vient d'atterrir près de mon ranger.",
+			"Des os en or sur l'île !", "Un autre jour, une autre bouteille sur la plage.", "Mon parchemin de quête dit : chasse le plus gros.",
+			"Vision nocturne allumée, la chasse continue.", "J'ai survécu à la ruée !", "Viens chasser avec moi sur l'île !" },
+		new[] { "Ich habe eine Flaschenpost auf der Insel gefunden!", "Auf der Jagd auf der Insel mit meinem Ranger.", "Gerade eine Trophäe auf der Insel erbeutet!",
+			"Dinosaurier, Safari und Eiszeit: eine Insel.", "Mein Ranger hat die Schatztruhe gefunden!", "Nachts auf der Jagd am Lagerfeuer.",
+			"Mit der Seilrutsche über den Canyon!", "Durch den Portalspiegel auf die andere Seite der Insel.", "Gerade ist eine Versorgungskiste bei meinem Ranger gelandet.",
+			"Goldene Knochen auf der Insel!", "Ein neuer Tag, eine neue Flasche am Strand.", "Meine Questrolle sagt: Jag den Großen.",
+			"Nachtsicht an, die Jagd geht weiter.", "Die Stampede überlebt!", "Komm mit mir auf der Insel jagen!" },
+		new[] { "¡He encontrado un mensaje en una botella en la isla!", "De caza en la isla con mi ranger.", "¡Acabo de conseguir un trofeo en la isla!",
+			"Dinosaurios, safari y edad de hielo: una sola isla.", "¡Mi ranger ha encontrado el cofre del tesoro!", "De caza de noche junto a la hoguera.",
+			"¡Crucé el cañón en tirolina!", "Por el espejo portal al otro lado de la isla.", "Un suministro acaba de aterrizar cerca de mi ranger.",
+			"¡Huesos de oro en la isla!", "Otro día, otra botella en la playa.", "Mi pergamino de misión dice: caza al más grande.",
+			"Visión nocturna encendida, la caza continúa.", "¡Sobreviví a la estampida!", "¡Ven a cazar conmigo en la isla!" },
+		new[] { "Encontrei uma mensagem numa garrafa na ilha!", "Caçando na ilha com o meu ranger.", "Acabei de conquistar um troféu na ilha!",
+			"Dinossauros, safári e era do gelo: uma só ilha.", "O meu ranger encontrou o baú do tesouro!", "Caçando à noite junto à fogueira.",
+			"Atravessei o desfiladeiro de tirolesa!", "Pelo espelho portal até o outro lado da ilha.", "Um suprimento acabou de cair perto do meu ranger.",
+			"Ossos de ouro na ilha!", "Mais um dia, mais uma garrafa na praia.", "O meu pergaminho de missão diz: cace o maior.",
+			"Visão noturna ligada, a caça continua.", "Sobrevivi ao estouro da manada!", "Venha caçar comigo na ilha!" },
+		new[] { "Я нашёл послание в бутылке на острове!", "Охочусь на острове со своим рейнджером.", "Только что добыл трофей на острове!",
+			"Динозавры, сафари и ледниковый период: один остров.", "Мой рейнджер нашёл сундук с сокровищами!", "Ночная охота у костра.",
+			"Пролетел над каньоном на тросе!", "Через зеркало-портал на другую сторону острова.", "Рядом с моим рейнджером только что упал груз с припасами.",
+			"Золотые кости на острове!", "Новый день, новая бутылка на пляже.", "Мой свиток задания говорит: охоться на самого большого.",
+			"Ночное видение включено, охота продолжается.", "Пережил паническое бегство стада!", "Приходи охотиться со мной на острове!" },
+		new[] { "我在岛上发现了一个漂流瓶！", "和我的护林员在岛上狩猎。", "刚在岛上拿下一个战利品！",
+			"恐龙、狩猎之旅和冰河时代：同一座岛。", "我的护林员找到了宝箱！", "夜晚在篝火旁狩猎。",
+			"乘滑索飞越峡谷！", "穿过传送镜到岛的另一边。", "补给刚刚空投到我的护林员附近。",
+			"岛上的金骨头！", "新的一天，海滩上又一个瓶子。", "我的任务卷轴说：猎杀最大的那只。",
+			"夜视开启，狩猎继续。", "从兽群狂奔中活了下来！", "来岛上和我一起狩猎吧！" },
+		new[] { "島でボトルメールを見つけた！", "レンジャーと島で狩猟中。", "島でトロフィーを手に入れた！",
+			"恐竜、サファリ、氷河期：ひとつの島。", "レンジャーが宝箱を見つけた！", "夜、キャンプファイヤーのそばで狩り。",
+			"ジップラインで渓谷を越えた！", "ポータルミラーを通って島の反対側へ。", "補給物資がレンジャーの近くに落ちてきた。",
+			"島で金の骨を発見！", "新しい日、浜辺にまたボトル。", "クエストの巻物には大物を狩れとある。",
+			"暗視オン、狩りは続く。", "暴走する群れから生き延びた！", "島で一緒に狩りをしよう！" } };
 
 	void WireItems()
 	{
@@ -72,11 +113,12 @@ public partial class GameScene
 			human.BottleSpwan4x4Trans[i].position = new Vector3(-130f + 25f * (i % 9), 0f, -25f + 10f * (i / 9));
 		}
 
-		// The daily tweet: the messages of the share host and of the bottle's scroll (English in every language), the rewards by streak.
-		AndroidFacebookHost share = Get<AndroidFacebookHost>();
-		string[][] bottleMessages = { human.PostMessagesString, human.PostMessages0String, human.PostMessages1String, human.PostMessages2String, human.PostMessages3String,
-			human.PostMessages4String, human.PostMessages5String, human.PostMessages6String, human.PostMessages7String, human.PostMessages8String, share.PostMessagesString };
-		foreach (string[] messages in bottleMessages) Array.Copy(PostMessages, messages, PostMessages.Length);
+		// The daily tweet: the messages that the share host posts (English) and the bottle's scroll shows (in each language), the rewards by streak.
+		string[][] bottleMessages = { human.PostMessages0String, human.PostMessages1String, human.PostMessages2String, human.PostMessages3String,
+			human.PostMessages4String, human.PostMessages5String, human.PostMessages6String, human.PostMessages7String, human.PostMessages8String };
+		for (int l = 0; l < bottleMessages.Length; l++) Array.Copy(PostMessages[l], bottleMessages[l], 15);
+		Array.Copy(PostMessages[0], human.PostMessagesString, 15);
+		Array.Copy(PostMessages[0], Get<AndroidFacebookHost>().PostMessagesString, 15);
 		for (int i = 0; i < 10; i++)
 		{
 			human.DayRewardMin[i] = 10 + 5 * i;

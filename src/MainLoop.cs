@@ -1160,6 +1160,7 @@ public class MainLoop : MonoBehaviour
         {
             GyroOn = false;
         }
+        OurShooterGameCamera.GyroOn = GyroOn;
 
         if (TVVersion)
         {
@@ -1434,6 +1435,7 @@ public class MainLoop : MonoBehaviour
         {
             GyroOn = false;
         }
+        OurShooterGameCamera.GyroOn = GyroOn;
 
         TmpLoadValue = PlayerPrefs.GetInt("ControlsInvertYOn");
         if (TmpLoadValue == 1)

@@ -128,6 +128,33 @@ public class MenuMainLoop : MonoBehaviour
 		}
 	}
 
+	//the options' quality, language, gyro and invert Y buttons: each saves its choice, which OptionsClosed and the next session start apply
+	public void QualityChoice(int QualityNo)
+	{
+		SaveOption("AndroidQuality", QualityNo);
+	}
+
+	public void LanguageChoice(int LanguageNo)
+	{
+		SaveOption("LanguageNo", LanguageNo);
+	}
+
+	public void GyroChoice(int GyroOn)
+	{
+		SaveOption("ControlsGyroOn", GyroOn);
+	}
+
+	public void InvertYChoice(int InvertYOn)
+	{
+		SaveOption("ControlsInvertYOn", InvertYOn);
+	}
+
+	void SaveOption(string Key, int Value)
+	{
+		PlayerPrefs.SetInt(Key, Value);
+		PlayerPrefs.Save();
+	}
+
 	public void SetControls()
 	{
 		OurDinoMainLoop.EasyControls = PlayerPrefs.GetInt("EasyControls") == 1;

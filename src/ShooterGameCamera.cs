@@ -1,4 +1,5 @@
 using UnityEngine;
+using Rewired;
 
 public class ShooterGameCamera : MonoBehaviour
 {
@@ -7,6 +8,11 @@ public class ShooterGameCamera : MonoBehaviour
 	public Vector3 pivotOffset = new Vector3(0f, 1.5f, 0f);
 	public Vector3 camOffset = new Vector3(0f, 0.4f, -2.2f);
 	public float AimSensitivity = 0.5f;
+
+	[Header("Aim")]
+	public int playerId = 0; // The Rewired player id of the pad's look stick
+	public float AimSpeed = 180f;
+	public float MaxVerticalAngle = 60f;
 
 	[Header("Controls")]
 	public bool GamePaused;
@@ -42,6 +48,8 @@ public class ShooterGameCamera : MonoBehaviour
 
 	Vector3 angles;
 	Vector3 jeepFollowPosition;
+	Vector3 look;
+	Vector3 rifleAim;
 
 	public void LateUpdate()
 	{
@@ -49,6 +57,7 @@ public class ShooterGameCamera : MonoBehaviour
 		{
 			return;
 		}
+		UpdateControls();
 
 		if (CanJeepDrive)
 		{
@@ -56,8 +65,10 @@ public class ShooterGameCamera : MonoBehaviour
 			return;
 		}
 
-		// Behind the ranger, keeping the aim's height
+		// Behind the ranger, keeping the aim's height: the look input turns him and tilts the aim
+		Ranger.rotation = Quaternion.Euler(0f, look.x, 0f) * Ranger.rotation;
 		angles = transform.eulerAngles;
+		angles.x = Mathf.Clamp(Mathf.DeltaAngle(0f, angles.x) - look.y, -MaxVerticalAngle, MaxVerticalAngle);
 		transform.rotation = Quaternion.Euler(angles.x, Ranger.eulerAngles.y, 0f);
 		transform.position = Ranger.position + pivotOffset + Quaternion.Euler(0f, Ranger.eulerAngles.y, 0f) * camOffset;
 	}
@@ -83,8 +94,11 @@ public class ShooterGameCamera : MonoBehaviour
 
 		if (InJeepRifleCam)
 		{
+			// The look input turns the view from the rifle point
+			rifleAim.x += look.x;
+			rifleAim.y = Mathf.Clamp(rifleAim.y - look.y, -MaxVerticalAngle, MaxVerticalAngle);
 			transform.position = SmoothFollowJeepTarget.position;
-			transform.rotation = SmoothFollowJeepTarget.rotation;
+			transform.rotation = SmoothFollowJeepTarget.rotation * Quaternion.Euler(rifleAim.y, rifleAim.x, 0f);
 			return;
 		}
 
@@ -113,6 +127,7 @@ public class ShooterGameCamera : MonoBehaviour
 		CameraJeepZoom = false;
 		ZoomCount = 0;
 		InJeepRifleCam = true;
+		rifleAim = Vector3.zero;
 		transform.position = SmoothFollowJeepTarget.position;
 		transform.rotation = SmoothFollowJeepTarget.rotation;
 		ZoomScopeImage.SetActive(true);
@@ -132,11 +147,31 @@ public class ShooterGameCamera : MonoBehaviour
 
 	public void AimSensitivityUpdate()
 	{
-		AimSensitivity = PlayerPrefs.GetFloat("ControlsSlider");
+		AimSensitivity = Mathf.Clamp(PlayerPrefs.GetFloat("ControlsSlider"), 0.1f, 0.9f);
 	}
 
-	// Easy or expert, pad or joystick: the flags MainLoop has just set are all the camera holds of them
+	// This frame's look input in degrees: the device's rotation rate with the gyro on, else the pad's look stick or the right joystick
 	public void UpdateControls()
 	{
+		if (GyroOn)
+		{
+			look.x = -Input.gyro.rotationRateUnbiased.y;
+			look.y = Input.gyro.rotationRateUnbiased.x;
+		}
+		else if (PadControls)
+		{
+			look.x = ReInput.players.GetPlayer(playerId).GetAxis("LookHorizontal");
+			look.y = ReInput.players.GetPlayer(playerId).GetAxis("LookVertical");
+		}
+		else
+		{
+			look.x = ETCInput.GetAxis("LookHorizontal");
+			look.y = ETCInput.GetAxis("LookVertical");
+		}
+		look *= AimSpeed * AimSensitivity * Time.deltaTime;
+		if (InvertYOn)
+		{
+			look.y = -look.y;
+		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): KeyCode and Input, fed by the host (PressKey, HoldKey, ReleaseKey).
+// Stand-in for the Unity engine (UnityEngine): KeyCode, Input and its Gyroscope, fed by the host (PressKey, HoldKey, ReleaseKey, gyro's rotation rate).
 using System;
 using System.Collections.Generic;
 
@@ -15,9 +15,17 @@ namespace UnityEngine
         JoystickButton5 = 335, JoystickButton6 = 336, JoystickButton7 = 337, JoystickButton8 = 338, JoystickButton9 = 339
     }
 
+    // The device's gyroscope: its rotation rate in radians per second, as the host sets it.
+    public class Gyroscope
+    {
+        public Vector3 rotationRateUnbiased { get; set; }
+    }
+
     public static class Input
     {
         static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), held = new HashSet<KeyCode>();
+
+        public static Gyroscope gyro { get; private set; } = new Gyroscope();
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyDown(string name) { return down.Contains(KeyFromName(name)); }
@@ -38,7 +46,7 @@ namespace UnityEngine
 
         public static void EndFrame() { down.Clear(); up.Clear(); }
 
-        internal static void Reset() { down.Clear(); up.Clear(); held.Clear(); }
+        internal static void Reset() { down.Clear(); up.Clear(); held.Clear(); gyro = new Gyroscope(); }
 
         // Unity's key names, as taken by GetKeyDown(string).
         public static string KeyName(KeyCode key)

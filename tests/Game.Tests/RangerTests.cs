@@ -54,6 +54,36 @@ public class RangerTests : TestScene
 	}
 
 	[Fact]
+	public void TheRightJoystickTurnsTheRangerAndTiltsTheAimThatTheShotFollows()
+	{
+		Play();
+		scene.Command("aim 10 1 30");
+		// Unset, the sensitivity is the slider's lowest, 0.1: 18 degrees a second.
+		Assert.Equal(18f, Turned(scene, "stick LookHorizontal 1").y, 1);
+		Assert.Equal(18f, scene.RangerObj.transform.eulerAngles.y, 1);
+		Shoot("FirePressed");
+		Assert.Equal(1, Count(Missed));
+		Assert.Equal(-18f, Turned(scene, "stick LookHorizontal -1").y, 1);
+		Shoot("FirePressed");
+		Assert.Equal(1, Count(Hit));
+		Assert.Equal(-18f, Turned(scene, "stick LookVertical 1").x, 1);
+	}
+
+	[Fact]
+	public void AHigherSensitivityTurnsFurtherAndThePadControlsTakeThePadsLookStick()
+	{
+		Play();
+		scene.Get<MainLoop>().SensitivitySliderUI.value = 0.5f;
+		scene.Click("MainLoop.TutorialOnSliderChange");
+		Assert.Equal(90f, Turned(scene, "stick LookHorizontal 1").y, 1);
+		Assert.Equal(0f, Turned(scene, "axis LookHorizontal 1").y, 1);
+		scene.Click("MainLoop.TutorialChangeControlsExpert");
+		if (!scene.Get<ShooterGameCamera>().PadControls) scene.Click("MainLoop.TutorialChangeControlsExpert");
+		Assert.Equal(-45f, Turned(scene, "axis LookHorizontal -0.5").y, 1);
+		Assert.Equal(0f, Turned(scene, "stick LookHorizontal 1").y, 1);
+	}
+
+	[Fact]
 	public void AnEmptyMagazineReloadsFromAClipAndWithNoneLeftNothingIsFired()
 	{
 		Play();

@@ -168,6 +168,20 @@ public class RideTests : TestScene
 		Assert.Empty(Engine.Errors);
 	}
 
+	[Fact]
+	public void InTheRifleViewTheLookInputTurnsTheViewThatTheShotFollows()
+	{
+		Play();
+		WalkUpToTheJeep();
+		scene.Command("press Y");
+		scene.Frames(35);
+		Assert.Equal(-18f, Turned(scene, "stick LookHorizontal -1").y, 1);
+		Transform view = scene.CameraObj.transform;
+		scene.Get<AITestBox>().AnimalRigidbody.transform.position = view.position + view.forward * 20f;
+		scene.Command("press A");
+		Assert.Contains("Hit Animal ------------------------------", Log);
+	}
+
 	[Theory]
 	[InlineData("DinoSafariGame")]
 	[InlineData("Safari4x4Game")]

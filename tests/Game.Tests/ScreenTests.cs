@@ -66,9 +66,8 @@ public class ScreenTests : TestScene
 		scene.Click("MainLoop.OptionsClicked");
 		Assert.True(scene.Get<MenuMainLoop>().HelpObj.activeSelf);
 		Assert.False(main.CanvasGUIObj.activeSelf);
-		// What the options screen's quality and gyro widgets store.
-		PlayerPrefs.SetInt("AndroidQuality", 2);
-		PlayerPrefs.SetInt("ControlsGyroOn", 1);
+		scene.Click("MenuMainLoop.QualityChoice", "2");
+		scene.Click("MenuMainLoop.GyroChoice", "1");
 		main.SensitivitySliderUI.value = 0.95f;
 		scene.Click("MainLoop.TutorialOnSliderChange");
 		Assert.Equal(0.9f, PlayerPrefs.GetFloat("ControlsSlider"));
@@ -80,13 +79,37 @@ public class ScreenTests : TestScene
 		Assert.True(main.OurSceneController.ShadowsOn);
 		Assert.True(main.RainObj.activeSelf);
 		Assert.True(main.GyroOn);
+		// The gyro turns the aim, and the right joystick no longer does.
+		Assert.Equal(0f, Turned(scene, "stick LookHorizontal 1").y, 1);
+		Assert.Equal(162f, Turned(scene, "gyro 0 -1 0").y, 1);
 
-		PlayerPrefs.SetInt("AndroidQuality", 0);
 		scene.Click("MainLoop.OptionsClicked");
+		scene.Click("MenuMainLoop.QualityChoice", "0");
 		scene.Click("MenuMainLoop.HelpOff");
 		Assert.Equal(60f, main.OurCamera.farClipPlane);
 		Assert.False(main.OurSceneController.ShadowsOn);
 		Assert.False(main.RainObj.activeSelf);
+	}
+
+	[Fact]
+	public void LanguageAndInvertYChosenInTheOptionsApplyFromTheNextSession()
+	{
+		Play();
+		scene.Click("MainLoop.OptionsClicked");
+		scene.Click("MenuMainLoop.LanguageChoice", "2");
+		scene.Click("MenuMainLoop.InvertYChoice", "1");
+		scene.Click("MenuMainLoop.HelpOff");
+		Assert.Equal(-18f, Turned(scene, "stick LookVertical 1").x, 1);
+
+		scene.Click("MainLoop.GameFadeOut");
+		scene.Frames(60);
+		scene.Click("MenuMainLoop.Play");
+		Assert.Equal(18f, Turned(scene, "stick LookVertical 1").x, 1);
+		Assert.Equal("Tutoriel terminé - bravo, ranger !", scene.Get<StarBurstController>().SpeechCompleteObj.GetComponent<UnityEngine.UI.Text>().text);
+		AIHumanCharacterController human = scene.Get<AIHumanCharacterController>();
+		scene.RangerObj.transform.position = human.BottleTransform.position + new Vector3(0f, 0f, -3f);
+		scene.Walk(human.BottleTransform.position);
+		Assert.StartsWith(human.PostMessages2String[0], human.TweetMessageLabel.text);
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,17 @@ public abstract class TestScene : IDisposable
 	{
 		PlayerPrefs.SetInt("TutorialNo", 5);
 		foreach (int no in bought) PlayerPrefs.SetInt("ShopSQBought" + no, 1);
+	}
+
+	// How far a look input held for a second tilts (x) and turns (y) the camera, in degrees.
+	protected static Vector3 Turned(GameScene scene, string input)
+	{
+		Vector3 before = scene.CameraObj.transform.eulerAngles;
+		scene.Command(input);
+		scene.Frames(30);
+		scene.Command(Regex.Replace(input, @"-?[\d.]+", "0"));
+		Vector3 after = scene.CameraObj.transform.eulerAngles;
+		return new Vector3(Mathf.DeltaAngle(before.x, after.x), Mathf.DeltaAngle(before.y, after.y), 0f);
 	}
 
 	public void Dispose()

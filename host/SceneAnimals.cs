@@ -10,6 +10,8 @@ public partial class GameScene
 		FlamingoShopNo = 5, MeerkatShopNo = 7, MonkeyShopNo = 8, ScarabShopNo = 9;
 	// How many of each species the scene holds.
 	public const int Brontosauruses = 2, Raptors = 3, Velociraptors = 3, Canyons = 6, Flamingos = 4, Meerkats = 4, Monkeys = 3, Pteradactyls = 2;
+	// The Canyon herd are wildebeest: the quest's number for them, that of the Safari map's fourth icon (MapGCObj[4], MapGCWildeBeastTransform).
+	public const int WildebeestQuestNo = 4;
 
 	void WireAnimals()
 	{
@@ -138,6 +140,7 @@ public partial class GameScene
 		Drop(first.SuvannahTransform);
 		first.AnimalShopNo = CanyonShopNo;
 		first.AnimalTypeNo = CanyonShopNo;
+		first.AnimalQuestNo = Get<MainLoop>().AnimalsQuestUnlocked[CanyonShopNo] = WildebeestQuestNo;
 		first.AnimalRunSpeed = 10f;
 		first.AnimalWalkSpeed = 1.2f;
 		first.AnimalHitCountDie = 2;

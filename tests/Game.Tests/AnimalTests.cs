@@ -164,6 +164,29 @@ public class AnimalTests : TestScene
 	}
 
 	[Fact]
+	public void ABoughtWildebeestIsTheScrollsQuestWithItsMapIconAndItsKillLaysOutNewScrolls()
+	{
+		Play("Safari2Game", GameScene.CanyonShopNo);
+		Quest quest = scene.Get<Quest>();
+		AICanyonCharacterController wildebeest = scene.Get<AICanyonCharacterController>();
+		Near(human.QuestScrollTrans[0].position, 0f);
+		Assert.True(quest.AnimalQuestShowing);
+		Assert.Equal(GameScene.WildebeestQuestNo, quest.AnimalQuestNo);
+		scene.Click("NGUIMessages.PauseClicked");
+		scene.Frames(46);
+		Assert.True(scene.Get<NGUIMessages>().MapGCWildeBeastTransform.gameObject.activeSelf);
+		scene.Click("NGUIMessages.PauseResumeClicked");
+		scene.Frames(31);
+		scene.Command("send CanyonOn 1");
+		scene.Command("send MakePause 100");
+		Near(wildebeest.AnimalTransform.position, 10f);
+		Shoot(wildebeest.AnimalColTrans.position);
+		Shoot(wildebeest.AnimalColTrans.position);
+		Assert.Equal(0, quest.AnimalQuestNo);
+		Assert.True(human.PickUpQuestScrollActive[0]);
+	}
+
+	[Fact]
 	public void AFlamingoTakesOffFromANearMissFliesAndLandsAndRespawnedTakesItsHitsAgain()
 	{
 		Play("Safari2Game", GameScene.FlamingoShopNo);

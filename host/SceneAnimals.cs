@@ -141,6 +141,9 @@ public partial class GameScene
 		first.AnimalShopNo = CanyonShopNo;
 		first.AnimalTypeNo = CanyonShopNo;
 		first.AnimalQuestNo = Get<MainLoop>().AnimalsQuestUnlocked[CanyonShopNo] = WildebeestQuestNo;
+		// The map finds the Safari animals by their parent's tag and the wildebeest by its body's name.
+		first.gameObject.tag = "SafariAnimals";
+		first.AnimalObj.name = "Wildebeast";
 		first.AnimalRunSpeed = 10f;
 		first.AnimalWalkSpeed = 1.2f;
 		first.AnimalHitCountDie = 2;

@@ -28,6 +28,9 @@ public partial class GameScene
 		messages.MapSkidooTransform = Get<BikeMain>().transform;
 		messages.MapHorseTransform = Get<AHorseCharacterController>().transform;
 		messages.MapBoatTransform = Get<RiverBoatMain>().transform;
+		// The Safari animals and the wildebeest are left for the map to find (the canyon herd's tag and name).
+		messages.GameSafariObj = null;
+		messages.MapWildeBeastTransform = null;
 		Transform[] icons;
 		if (main.Safari4x4Game || main.Safari2Game || main.ZombieSafariGame) icons = new[] { messages.MapGCElephantTransform, messages.MapGCGiraffeTransform, messages.MapGCReedBuckTransform, messages.MapGCWildeBeastTransform, messages.MapGCZebraTransform, messages.MapGCRhinoTransform, messages.MapGCLionTransform, messages.MapGCLionessTransform, messages.MapGCLemurTransform, messages.MapGCOstrichTransform, messages.MapGCWarthogTransform, messages.MapGCBuffaloTransform };
 		else if (main.IceAgeGame || main.ZombieIceAgeGame) icons = new[] { messages.MapGCBearTransform, messages.MapGCWolfTransform, messages.MapGCMammothTransform, messages.MapGCMegalocerosTransform, messages.MapGCSabertoothTransform, messages.MapGCWoolyRhinoTransform, messages.MapGCDoedicurusTransform, messages.MapGCDiatrymaTransform };

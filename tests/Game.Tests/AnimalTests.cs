@@ -187,6 +187,20 @@ public class AnimalTests : TestScene
 	}
 
 	[Fact]
+	public void TheMapsWildebeestIconFollowsTheWildebeest()
+	{
+		Play("Safari2Game", GameScene.CanyonShopNo);
+		Transform wildebeest = scene.Get<AICanyonCharacterController>().AnimalTransform;
+		Transform icon = scene.Get<NGUIMessages>().MapGCWildeBeastTransform;
+		scene.Command("send CanyonOn 1");
+		scene.Frames(30);
+		scene.Click("NGUIMessages.PauseClicked");
+		scene.Frames(48);
+		Assert.Equal(wildebeest.position.x, icon.position.x);
+		Assert.Equal(wildebeest.position.z, icon.position.z);
+	}
+
+	[Fact]
 	public void AFlamingoTakesOffFromANearMissFliesAndLandsAndRespawnedTakesItsHitsAgain()
 	{
 		Play("Safari2Game", GameScene.FlamingoShopNo);

@@ -16,6 +16,7 @@ public class GunAimer : MonoBehaviour
 	[Header("Outside Scripts")]
 	public MainLoop OurDinoMainLoop;
 	public StarBurstController OurStarBurstController;
+	public CarMain OurCarMain;
 
 	int iLoop;
 
@@ -25,6 +26,7 @@ public class GunAimer : MonoBehaviour
 		if (Physics.Raycast(CameraTransform.position, CameraTransform.forward, out RayHitSomething, BulletDetectDistance, GunFireLayerMask))
 		{
 			AnimalsObj.BroadcastMessage("OnFire", RayHitSomething.point, SendMessageOptions.DontRequireReceiver);
+			OurCarMain.OnFire(RayHitSomething.point);
 
 			// Tutorial Bottles
 			for (iLoop = 1; iLoop < 4; iLoop++)

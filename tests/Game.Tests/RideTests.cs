@@ -217,6 +217,21 @@ public class RideTests : TestScene
 	}
 
 	[Fact]
+	public void APistolShotOnTheFrontGlassSmashesItAndCosts5XP()
+	{
+		PlayerPrefs.SetFloat("XPBarFloatNo", 20f);
+		PlayerPrefs.SetInt("XPBarNoAmount", 20);
+		Play();
+		scene.RangerObj.transform.position = GameScene.JeepStart + new Vector3(0f, 0f, 10f);
+		scene.Aim(car.JeepGlassFrontRigidBody.transform.position);
+		scene.Command("press A");
+		Assert.False(car.JeepWindScreenObj.activeSelf);
+		Assert.Equal("-5XP", scene.Get<MainLoop>().SungaAwayLabel.text);
+		scene.Frames(35);
+		Assert.Equal(15f, scene.Get<MainLoop>().XPBarFloatNo);
+	}
+
+	[Fact]
 	public void ThePondSplashesAndAMineByTheJeepKillsTheRanger()
 	{
 		Play();

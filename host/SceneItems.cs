@@ -164,6 +164,9 @@ public partial class GameScene
 		zip.HumanZipLineFollowTransform.parent = zip.ZipLineMoveTrans;
 		zip.HumanZipLineFollowTransform.localPosition = new Vector3(0f, -1.5f, 0f);
 		zip.HumanSubAnimation["ZipLineTakeOff"].length = 2f;
+		// The joysticks it hides for the ride and shows again are the HUD's.
+		zip.JoyLeftObj = main.JoystickLeftGUIObj;
+		zip.JoyRightObj = main.JoystickRightGUIObj;
 
 		// Supply drop: the parachute drifts down (drag) and takes the shot itself (a trigger: what falls passes through); the box hangs below it; its pieces and rewards are bodies of their own.
 		main.ParachuteObj = main.ParachuteTransform.gameObject;

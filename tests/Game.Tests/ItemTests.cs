@@ -262,7 +262,7 @@ public class ItemTests : TestScene
 		human.UseCompoundBow();
 		scene.Click("AIZipLineController.ZipLineStrapOnSetUp");
 		scene.Frames(40);
-		Assert.True(zip.ZipLineInMotion && zip.HumanSubObj.activeSelf);
+		Assert.True(zip.ZipLineInMotion && zip.HumanSubObj.activeSelf && !scene.Get<MainLoop>().JoystickLeftGUIObj.activeSelf);
 		scene.Frames(200);
 		Assert.True(scene.RangerObj.activeSelf && !zip.HumanSubObj.activeSelf);
 		Vector3 landed = scene.RangerObj.transform.position;

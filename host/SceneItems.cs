@@ -71,6 +71,8 @@ public partial class GameScene
 			human.BottleSpwanTrans[i].position = new Vector3(30f + 25f * (i % 9), 0f, 200f + 30f * (i / 9));
 			human.BottleSpwan4x4Trans[i].position = new Vector3(-130f + 25f * (i % 9), 0f, -25f + 10f * (i / 9));
 		}
+		// Until a day's bottle is drawn (the TV editions draw none), it lies at the first of its places, not where the ranger stands in the menu.
+		human.BottleTransform.position = human.BottleSpwanTrans[0].position;
 
 		// The daily tweet: the messages of the share host and of the bottle's scroll (English in every language), the rewards by streak.
 		AndroidFacebookHost share = Get<AndroidFacebookHost>();

@@ -979,6 +979,7 @@ public class AIBrontosaurusController : MonoBehaviour
 		AnimalNavMeshAgent.speed = AnimalRunSpeed;
 		AnimalNavMeshAgent.updateRotation = true;
 		AnimalNavMeshAgent.updatePosition = true;
+		AnimalNavMeshAgent.isStopped = false;
 		
 		// Ranger look at 
 		OurHeadLookController.RangerLook = true;

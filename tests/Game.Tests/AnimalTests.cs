@@ -81,6 +81,18 @@ public class AnimalTests : TestScene
 	}
 
 	[Fact]
+	public void ARaptorStandingIdleCalledOutClosesInOnTheRanger()
+	{
+		Play("Dino2Game");
+		AIBrontosaurusController raptor = All<AIBrontosaurusController>().First(a => a.Raptor);
+		for (int i = 0; i < 900 && !(raptor.AnimalStandIdle && raptor.AnimalNavMeshAgent.isStopped); i++) Near(raptor.AnimalTransform.position, 60f, 1);
+		Near(raptor.AnimalTransform.position, 20f, 1);
+		scene.Command("send MakeRaptorRun");
+		scene.Frames(30);
+		Assert.True(Vector3.Distance(raptor.AnimalTransform.position, scene.RangerObj.transform.position) < 15f);
+	}
+
+	[Fact]
 	public void VelociraptorsAndHealthMinusTakeHealthAndAtNoneTheRangerDiesToTheContinueScreen()
 	{
 		Play("Dino2Game");

@@ -207,6 +207,24 @@ public class ZombieTests : TestScene
 	}
 
 	[Fact]
+	public void AfterADealEveryZombieBodyOnShowIsADealtZombieAndAHeadShotKillsIt()
+	{
+		Begin();
+		// Dealt again, as each Restart deals them.
+		foreach (AIZombieController slot in scene.ZombieSlots) slot.Activate();
+		scene.Frames(1);
+		AIZombieController near = null;
+		foreach (AIZombieController slot in scene.ZombieSlots)
+		{
+			if (slot.ZombieObj.activeSelf && (near == null || slot.RangerDistance < near.RangerDistance)) near = slot;
+			Assert.True(slot.ZombieAlive || !slot.ZombieObj.activeSelf);
+		}
+		Only(near);
+		Shoot(near.ZombieHeadTrans.position);
+		Assert.True(near.ZombieDying);
+	}
+
+	[Fact]
 	public void AShotCivilianDiesAndRisesAsAZombieThatShowsAndCanBeHit()
 	{
 		Begin();

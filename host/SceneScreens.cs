@@ -2,6 +2,7 @@
 // The options screen's close button is MenuMainLoop.HelpOff (it hides the options and, in a game, calls MainLoop.OptionsClosed).
 using UnityEngine;
 using UnityEngine.AI;
+using UnityEngine.UI;
 
 public partial class GameScene
 {
@@ -60,5 +61,14 @@ public partial class GameScene
 		messages.MapObj.name = "MapObj Screen";
 		main.StarBurstTrackerObj.name = "StarBurstTrackerObj Screen";
 		main.TrackerSymbolOn.name = "TrackerSymbolOn Screen";
+
+		// The HUD: the labels, buttons and GUI that MainLoop, the ranger and the jeep show in play sit on the game's canvas (the tutorial's NGUI does not).
+		foreach (MonoBehaviour script in new MonoBehaviour[] { main, Get<AIHumanCharacterController>(), Get<CarMain>() })
+		{
+			foreach (Transform part in script.transform)
+			{
+				if (part.gameObject != main.CanvasGUIObj && !part.name.Contains("NGUI") && (part.GetComponent<Text>() != null || part.name.Contains("GUIObj") || part.name.Contains("Button"))) part.parent = main.CanvasGUIObj.transform;
+			}
+		}
 	}
 }

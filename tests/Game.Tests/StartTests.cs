@@ -80,6 +80,20 @@ public class StartTests : TestScene
 	}
 
 	[Fact]
+	public void AfterHomeTheScreenShowsTheMenuAndNoneOfTheHudsTexts()
+	{
+		Returning();
+		GameScene scene = Start("Dino2Game");
+		scene.Click("MenuMainLoop.Play");
+		scene.Frames(30);
+		Assert.Contains("text XPPercentLabel: 0%", scene.Screen());
+		scene.Click("MainLoop.GameFadeOut");
+		scene.Frames(60);
+		Assert.Contains("shown Menu UI", scene.Screen());
+		Assert.DoesNotContain("text ", scene.Screen());
+	}
+
+	[Fact]
 	public void MapAreasStreamInAndOutWithTheRangersDistance()
 	{
 		Returning();

@@ -112,6 +112,8 @@ public partial class GameScene
 			human.BottleSpwanTrans[i].position = new Vector3(30f + 25f * (i % 9), 0f, 200f + 30f * (i / 9));
 			human.BottleSpwan4x4Trans[i].position = new Vector3(-130f + 25f * (i % 9), 0f, -25f + 10f * (i / 9));
 		}
+		// Until a day's bottle is drawn (the TV editions draw none), it lies at the first of its places, not where the ranger stands in the menu.
+		human.BottleTransform.position = human.BottleSpwanTrans[0].position;
 
 		// The daily tweet: the messages that the share host posts (English) and the bottle's scroll shows (in each language), the rewards by streak.
 		string[][] bottleMessages = { human.PostMessages0String, human.PostMessages1String, human.PostMessages2String, human.PostMessages3String,
@@ -206,6 +208,9 @@ public partial class GameScene
 		zip.HumanZipLineFollowTransform.parent = zip.ZipLineMoveTrans;
 		zip.HumanZipLineFollowTransform.localPosition = new Vector3(0f, -1.5f, 0f);
 		zip.HumanSubAnimation["ZipLineTakeOff"].length = 2f;
+		// The joysticks it hides for the ride and shows again are the HUD's.
+		zip.JoyLeftObj = main.JoystickLeftGUIObj;
+		zip.JoyRightObj = main.JoystickRightGUIObj;
 
 		// Supply drop: the parachute drifts down (drag) and takes the shot itself (a trigger: what falls passes through); the box hangs below it; its pieces and rewards are bodies of their own.
 		main.ParachuteObj = main.ParachuteTransform.gameObject;

@@ -1,6 +1,7 @@
 // The host's scene: Items, pick-ups, quests and the world's objects (issue 8).
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class GameScene
 {
@@ -121,6 +122,9 @@ public partial class GameScene
 		for (int l = 0; l < bottleMessages.Length; l++) Array.Copy(PostMessages[l], bottleMessages[l], 15);
 		Array.Copy(PostMessages[0], human.PostMessagesString, 15);
 		Array.Copy(PostMessages[0], Get<AndroidFacebookHost>().PostMessagesString, 15);
+		// The message and the rewards are shown on the tweet scroll.
+		human.TweetMessageLabel.transform.parent = human.TweetObj.transform;
+		foreach (Text label in human.TweetRewardLabel) label.transform.parent = human.TweetObj.transform;
 		for (int i = 0; i < 10; i++)
 		{
 			human.DayRewardMin[i] = 10 + 5 * i;

@@ -44,7 +44,7 @@ public partial class GameScene
 				default: Console.WriteLine("unknown command '" + words[0] + "'; " + Help); break;
 			}
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is KeyNotFoundException)
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is KeyNotFoundException || e is InvalidCastException)
 		{
 			Console.WriteLine("cannot do '" + line.Trim() + "': " + e.Message);
 		}
@@ -56,7 +56,7 @@ public partial class GameScene
 	static KeyCode Key(string name)
 	{
 		KeyCode key;
-		if (Enum.TryParse(name, true, out key)) return key;
+		if (!char.IsDigit(name[0]) && Enum.TryParse(name, true, out key)) return key;
 		if (name.Length == 1 && char.IsDigit(name[0])) return KeyCode.Alpha0 + (name[0] - '0');
 		throw new ArgumentException("unknown key " + name);
 	}

@@ -764,10 +764,13 @@ public class AIBrontosaurusController : MonoBehaviour
 	// Animal grenade blast explosion damage 
 	public void Explosion(Vector3 ExplodePosition)
 	{  
+		if (AnimalOn == false)
+			return; 
+		
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
 		
 		// Close to explosion, the animal is destroyed 
-		if (RangerDistance < 6f)
+		if (RangerDistance < 6f && AnimalDead == false && AnimalDying == false)
 		{
 			Die();
 		}

@@ -426,8 +426,12 @@ public class AIFlamingoCharacterController : MonoBehaviour
 
 	public void Explosion(Vector3 ExplodePosition)
 	{
+		if (!AnimalOn)
+		{
+			return;
+		}
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-		if(RangerDistance < 6.0f)
+		if(RangerDistance < 6.0f && AnimalDead == false && AnimalDying == false)
 		{
 			Die();
 		}

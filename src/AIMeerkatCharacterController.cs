@@ -230,8 +230,9 @@ public class AIMeerkatCharacterController : MonoBehaviour {
 	
 	public void Explosion(Vector3 ExplodePosition)
 	{
+		if (AnimalOn==false) return;
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-		if (RangerDistance<6) Die();			
+		if ((RangerDistance<6)&&(AnimalDead==false)&&(AnimalDying==false)) Die();			
 	}	
 	
 	public void Die()

@@ -188,8 +188,9 @@ public class AIMonkeyCharacterController : MonoBehaviour {
 	
 	public void Explosion(Vector3 ExplodePosition)
 	{
+		if (AnimalOn==false) return;
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-		if (RangerDistance<6) Die();			
+		if ((RangerDistance<6)&&(AnimalDead==false)&&(AnimalDying==false)) Die();			
 	}	
 	
 	public void Die()

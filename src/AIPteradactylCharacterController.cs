@@ -379,7 +379,7 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 
 	public void Explosion (Vector3 ExplodePosition) {
 		RangerDistance = Vector3.Distance (Pterdactyl.position, ExplodePosition);
-		if (RangerDistance < 6.0f) {
+		if (RangerDistance < 6.0f && PterdactylDead == false && PterdactylDying == false) {
 			Die ();
 		}
 	}

@@ -140,6 +140,28 @@ public class AnimalTests : TestScene
 		Assert.Equal(1, animals.Count(a => a.AnimalDying));
 	}
 
+	[Theory]
+	[InlineData("Safari2Game")]
+	[InlineData("Dino2Game")]
+	public void AnExplosionKillsEachSpeciesOnceAndASecondOnTheDyingPaysNothing(string game)
+	{
+		Play(game, GameScene.FlamingoShopNo, GameScene.MeerkatShopNo, GameScene.MonkeyShopNo, GameScene.PteradactylShopNo);
+		scene.Command("send UpdateOn");
+		scene.Command("send Restart");
+		Transform[] animals = game == "Dino2Game"
+			? new[] { All<AIPteradactylCharacterController>()[0].Pterdactyl, All<AIBrontosaurusController>()[0].AnimalTransform }
+			: new[] { All<AIFlamingoCharacterController>()[0].AnimalTransform, All<AIMeerkatCharacterController>()[0].AnimalTransform, All<AIMonkeyCharacterController>()[0].AnimalTransform };
+		foreach (Transform animal in animals)
+		{
+			float before = main.AwardCalc;
+			Send("Explosion", animal.position);
+			float paid = main.AwardCalc;
+			Assert.True(paid > before);
+			Send("Explosion", animal.position);
+			Assert.Equal(paid, main.AwardCalc);
+		}
+	}
+
 	[Fact]
 	public void TheCanyonHerdStampedesOntoTheSavannahAndTwoKillsBothPayOut()
 	{

@@ -732,6 +732,7 @@ public class AICanyonCharacterController: MonoBehaviour
 
         AnimalNavMeshAgent.updateRotation = true;
         AnimalNavMeshAgent.updatePosition = true;
+        AnimalNavMeshAgent.isStopped = false;
 
         AnimalAnimation.CrossFade("Run");
         AnimalGallopSound.Play();

@@ -180,9 +180,13 @@ public class AnimalTests : TestScene
 		AICanyonCharacterController idle = herd.Last(a => a.AnimalIdle);
 		Near(idle.AnimalTransform.position, 30f);
 		Assert.False(idle.AnimalRun);
+		Vector3 stood = idle.AnimalTransform.position;
 		Shoot(idle.AnimalTransform.position + new Vector3(3f, 0f, 3f));
 		Assert.True(idle.AnimalRun);
-		// Two kills before the award tween ends: both animals' XP.
+		scene.Frames(10);
+		Assert.True(Vector3.Distance(stood, idle.AnimalTransform.position) > 1f);
+		// Two kills before the award tween ends: both animals' XP (the herd held still, as a scared one runs off).
+		scene.Command("send MakePause 100");
 		Near(herd[1].AnimalTransform.position, 10f);
 		Shoot(herd[1].AnimalColTrans.position);
 		Shoot(herd[1].AnimalColTrans.position);

@@ -4,6 +4,7 @@ public class AIBrontosaurusController : MonoBehaviour
 {
 	public bool AnimalOn = true; 
 	public bool AnimalPause;
+	public bool AnimalPauseStopped;
 	public bool ShadowsOn;
 	public bool GameBegin = true; 
 	public bool SafariJeepGame; 
@@ -915,9 +916,10 @@ public class AIBrontosaurusController : MonoBehaviour
 			
 			if (AnimalNavMeshAgent.enabled == true)
 			{
-				if (AnimalNavMeshAgent.hasPath == true)
+				if (AnimalNavMeshAgent.hasPath == true && AnimalNavMeshAgent.isStopped == false)
 				{ 
 					AnimalNavMeshAgent.isStopped = true; 
+					AnimalPauseStopped = true;
 				}
 			}
 		}
@@ -936,12 +938,13 @@ public class AIBrontosaurusController : MonoBehaviour
 		
 		if (AnimalNavMeshAgent.enabled == true)
 		{
-			if (AnimalNavMeshAgent.hasPath == true)
+			if (AnimalNavMeshAgent.hasPath == true && AnimalPauseStopped == true)
 			{ 
 				AnimalNavMeshAgent.isStopped = false; 
 			}
 		}
 		
+		AnimalPauseStopped = false;
 		AnimalPause = false; 
 	}
 	

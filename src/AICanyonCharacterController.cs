@@ -59,6 +59,7 @@ public class AICanyonCharacterController: MonoBehaviour
     public float AnimalMoveSpeed = 0f;
     public float AnimaRecordSpeed = 0f;
     public float AnimaRecordAccel = 0f;
+    public bool AnimalPauseStopped = false;
 
     // Walk alter the having in time the Animal takes to decide if Animal stays during Run or Walk
     public int AnimalEndurance = 500;
@@ -690,9 +691,10 @@ public class AICanyonCharacterController: MonoBehaviour
                 state.speed = 0;
             }
 
-            if ((AnimalNavMeshAgent.enabled == true) && ( AnimalNavMeshAgent.hasPath))
+            if ((AnimalNavMeshAgent.enabled == true) && ( AnimalNavMeshAgent.hasPath) && (AnimalNavMeshAgent.isStopped == false))
             {
                 AnimalNavMeshAgent.isStopped = true;
+                AnimalPauseStopped = true;
             }
         }
     }
@@ -709,10 +711,11 @@ public class AICanyonCharacterController: MonoBehaviour
             state.speed = 1;
         }
 
-        if ((AnimalNavMeshAgent.enabled == true) && ( AnimalNavMeshAgent.hasPath))
+        if ((AnimalNavMeshAgent.enabled == true) && ( AnimalNavMeshAgent.hasPath) && (AnimalPauseStopped == true))
         {
             AnimalNavMeshAgent.isStopped = false;
         }
+        AnimalPauseStopped = false;
 
         AnimalNavMeshAgent.speed =  AnimaRecordSpeed;
         AnimalNavMeshAgent.acceleration =  AnimaRecordAccel;

@@ -6,6 +6,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 {
 	public bool AnimalOn = true;
 	public bool AnimalPause;
+	public bool AnimalPauseStopped;
 	public int AnimalNo;
 	public int AnimalUniqueNo;
 	public int AnimalWaterNo;
@@ -628,9 +629,10 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			{
 				state.speed = 0.0f;
 			}
-			if ((AnimalNavMeshAgent.enabled == true) && (AnimalNavMeshAgent.hasPath))
+			if ((AnimalNavMeshAgent.enabled == true) && (AnimalNavMeshAgent.hasPath) && (AnimalNavMeshAgent.isStopped == false))
 			{
 				AnimalNavMeshAgent.isStopped = true;
+				AnimalPauseStopped = true;
 			}
 		}
 	}
@@ -648,10 +650,11 @@ public class AIFlamingoCharacterController : MonoBehaviour
 		{
 			state.speed = 1.0f;
 		}
-		if ((AnimalNavMeshAgent.enabled == true) && (AnimalNavMeshAgent.hasPath))
+		if ((AnimalNavMeshAgent.enabled == true) && (AnimalNavMeshAgent.hasPath) && (AnimalPauseStopped == true))
 		{
 			AnimalNavMeshAgent.isStopped = false;
 		}
+		AnimalPauseStopped = false;
 		AnimalPause = false;
 	}
 

@@ -268,6 +268,25 @@ public class AnimalTests : TestScene
 	}
 
 	[Fact]
+	public void AFlamingoShotDeadOnItsTakeOffRunStaysStoppedThroughAPause()
+	{
+		Play("Safari2Game", GameScene.FlamingoShopNo);
+		AIFlamingoCharacterController flamingo = All<AIFlamingoCharacterController>()[0];
+		foreach (AIFlamingoCharacterController other in All<AIFlamingoCharacterController>().Skip(1)) other.AnimalsOff();
+		Near(flamingo.AnimalTransform.position, 20f);
+		Shoot(flamingo.AnimalTransform.position + new Vector3(2f, 0f, 0f));
+		Assert.True(flamingo.FlamingoTakeOffRun);
+		Shoot(flamingo.AnimalWalkColTrans.position);
+		Shoot(flamingo.AnimalWalkColTrans.position);
+		Assert.True(flamingo.AnimalDying);
+		scene.Command("send MakePause 100");
+		scene.Command("send UnPause");
+		Vector3 fell = flamingo.AnimalTransform.position;
+		scene.Frames(10);
+		Assert.Equal(new Vector3(fell.x, 0f, fell.z), new Vector3(flamingo.AnimalTransform.position.x, 0f, flamingo.AnimalTransform.position.z));
+	}
+
+	[Fact]
 	public void MeerkatsGoDownAndUpAtTheirMoundsAndAMonkeyIdlesInItsTreeTillShot()
 	{
 		Play("Safari2Game", GameScene.MeerkatShopNo, GameScene.MonkeyShopNo);

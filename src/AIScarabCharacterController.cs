@@ -105,6 +105,7 @@ public class AIScarabCharacterController : MonoBehaviour
 			ScarabDying[ScLoop] = false;
 			ScarabDead[ScLoop] = false;
 			GasHealth[ScLoop] = 100;
+			ScarabObj[ScLoop].SetActive(false);
 			ScLoop ++;
 		}
 		ScarabAllObj.SetActive(false);
@@ -145,7 +146,7 @@ public class AIScarabCharacterController : MonoBehaviour
 				if(AnimalDistance<ScarabAttackDistance)
 				{
 					rndIntNo = Random.Range(0,100);
-					if(rndIntNo == 25)
+					if(rndIntNo == 25 && !ScarabsComingOut)
 					{
 						ScarabsComingOut = true;
 						ScarabsAttackNo = iLoop;
@@ -301,6 +302,7 @@ public class AIScarabCharacterController : MonoBehaviour
 								while(iLoop < 12)
 								{
 									OurDinoMainLoop.ScarbIsTooFar[iLoop] = true;
+									ScarabObj[iLoop].SetActive(false);
 									iLoop ++;
 								}
 							}

@@ -348,6 +348,10 @@ public class AnimalTests : TestScene
 		scene.Frames(40);
 		Assert.False(swarm.ScarabsComingOut);
 		Assert.False(swarm.ScarabAllObj.activeSelf);
+		// The next swarm: only its own scarabs are out.
+		Near(swarm.ScarabMoundsTransform[0].position, 5f);
+		for (int i = 0; i < 30 && !swarm.ScarabsComingOut; i++) scene.Frames(10);
+		Assert.Equal(swarm.ScarabsHowMany, swarm.ScarabObj.Count(o => o.activeSelf));
 	}
 
 	[Fact]

@@ -181,7 +181,7 @@ public class AIPortalMirror : MonoBehaviour {
 		
 		RangerDistance = Vector3.Distance(PortalMirrorTransform.position,Ranger.position);
 		
-		if(RangerDistance < 1.9f && !PortalHumanArrived)
+		if(RangerDistance < 1.9f && !PortalHumanArrived && PortalMirrorObj.activeSelf)
 		{
 			PortalHumanArrived = true;
 			PortalArriveCount = 0;

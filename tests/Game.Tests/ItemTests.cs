@@ -106,6 +106,11 @@ public class ItemTests : TestScene
 		portal.PortalThrowSetup();
 		scene.Frames(60 + 5 * 51);
 		Assert.False(portal.PortalMirrorObj.activeSelf || portal.PortalOn || portal.EnterCounterObj.activeSelf);
+		// The spot of the portal gone takes the ranger nowhere.
+		mirror = portal.PortalMirrorTransform.position;
+		scene.RangerObj.transform.position = new Vector3(mirror.x, 0f, mirror.z - 1.5f);
+		scene.Frames(2);
+		Assert.Equal(new Vector3(mirror.x, 0f, mirror.z - 1.5f), scene.RangerObj.transform.position);
 	}
 
 	[Fact]

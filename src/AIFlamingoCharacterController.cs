@@ -726,8 +726,9 @@ public class AIFlamingoCharacterController : MonoBehaviour
 
 			AnimalWalkAnimation.cullingType = AnimationCullingType.BasedOnRenderers;
 			AnimalFlyAnimation.cullingType = AnimationCullingType.BasedOnRenderers;
-			AnimalWalkRenderer.material = AnimalMaterial;
-			AnimalFlyRenderer.material = AnimalMaterial;
+			AnimalWalkRenderer.material = AnimalFadeMaterial;
+			AnimalFlyRenderer.material = AnimalFadeMaterial;
+			AnimalFadeDead = 0.0f;
 		}
 		else
 		{

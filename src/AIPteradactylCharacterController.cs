@@ -477,7 +477,7 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 			PterdactylHitCount = 0;
 			GasHealth = 100;
 			PterdactylAttackCount = 0;
-			PterdactylRenderer.material = PterdactylMaterial;
+			PterdactylRenderer.material = FadePterdactylMaterial;
 			PterdactylFadeDead = 0f;
 			Color colGoRed = FadePterdactylMaterial.color;
 			colGoRed.a = PterdactylFadeDead;

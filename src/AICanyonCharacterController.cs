@@ -377,7 +377,7 @@ public class AICanyonCharacterController: MonoBehaviour
             if (AnimaCanyonRun == true)
             {
 
-                RunSpeedNew = AnimalOverallSpeed / SpeedCalc;
+                RunSpeedNew = AnimalOverallSpeed * SpeedCalc;
                 if (RunSpeedNew > 1)
                 {
                     RunSpeedNew = 1;
@@ -446,7 +446,7 @@ public class AICanyonCharacterController: MonoBehaviour
             if (AnimalWalk == true)
             {
 
-                RunSpeedNew = AnimalOverallSpeed / SpeedCalc;
+                RunSpeedNew = AnimalOverallSpeed * SpeedCalc;
                 if (RunSpeedNew > 1)
                 {
                     RunSpeedNew = 1;
@@ -467,7 +467,7 @@ public class AICanyonCharacterController: MonoBehaviour
 
             if (AnimalRun == true)
             {
-                RunSpeedNew = AnimalOverallSpeed / SpeedCalc;
+                RunSpeedNew = AnimalOverallSpeed * SpeedCalc;
                 if (RunSpeedNew > 1)
                 {
                     RunSpeedNew = 1;
@@ -829,7 +829,7 @@ public class AICanyonCharacterController: MonoBehaviour
         AnimalTransform.position = SpawnTransform[UnityEngine.Random.Range(0, SpawnMax)].position;
         AnimalTransform.position = new Vector3(AnimalTransform.position.x, AnimalTransform.position.y - AnimalSpawnHeight, AnimalTransform.position.z);
 
-        NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax - 1)].position;
+        NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax)].position;
 
         AnimalMoveSpeed = UnityEngine.Random.Range(AnimalRunSpeed - 2, AnimalRunSpeed);
         AnimalNavMeshAgent.speed = AnimalMoveSpeed;
@@ -841,10 +841,10 @@ public class AICanyonCharacterController: MonoBehaviour
 
     public void NewDest()
     {
-        NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax - 1)].position;
+        NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax)].position;
         while (Vector3.Distance(NavDestination, AnimalTransform.position) < 5)
         {
-            NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax - 1)].position;
+            NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax)].position;
         }
 
 

@@ -449,7 +449,7 @@ public class AIBrontosaurusController : MonoBehaviour
 						OurHumanAI.OnDie();
 						AnimalColObj.SetActive(false);
 						AnimalRigidbody.Sleep();
-						
+						RangerDead = OurHumanAI.RangerDead; 
 					}
 				
 					// Ranger not dead 

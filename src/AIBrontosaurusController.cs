@@ -4,6 +4,7 @@ public class AIBrontosaurusController : MonoBehaviour
 {
 	public bool AnimalOn = true; 
 	public bool AnimalPause;
+	public bool AnimalPauseStopped;
 	public bool ShadowsOn;
 	public bool GameBegin = true; 
 	public bool SafariJeepGame; 
@@ -448,7 +449,7 @@ public class AIBrontosaurusController : MonoBehaviour
 						OurHumanAI.OnDie();
 						AnimalColObj.SetActive(false);
 						AnimalRigidbody.Sleep();
-						
+						RangerDead = OurHumanAI.RangerDead; 
 					}
 				
 					// Ranger not dead 
@@ -764,10 +765,13 @@ public class AIBrontosaurusController : MonoBehaviour
 	// Animal grenade blast explosion damage 
 	public void Explosion(Vector3 ExplodePosition)
 	{  
+		if (AnimalOn == false)
+			return; 
+		
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
 		
 		// Close to explosion, the animal is destroyed 
-		if (RangerDistance < 6f)
+		if (RangerDistance < 6f && AnimalDead == false && AnimalDying == false)
 		{
 			Die();
 		}
@@ -912,9 +916,10 @@ public class AIBrontosaurusController : MonoBehaviour
 			
 			if (AnimalNavMeshAgent.enabled == true)
 			{
-				if (AnimalNavMeshAgent.hasPath == true)
+				if (AnimalNavMeshAgent.hasPath == true && AnimalNavMeshAgent.isStopped == false)
 				{ 
 					AnimalNavMeshAgent.isStopped = true; 
+					AnimalPauseStopped = true;
 				}
 			}
 		}
@@ -933,12 +938,13 @@ public class AIBrontosaurusController : MonoBehaviour
 		
 		if (AnimalNavMeshAgent.enabled == true)
 		{
-			if (AnimalNavMeshAgent.hasPath == true)
+			if (AnimalNavMeshAgent.hasPath == true && AnimalPauseStopped == true)
 			{ 
 				AnimalNavMeshAgent.isStopped = false; 
 			}
 		}
 		
+		AnimalPauseStopped = false;
 		AnimalPause = false; 
 	}
 	

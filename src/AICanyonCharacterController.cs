@@ -59,6 +59,7 @@ public class AICanyonCharacterController: MonoBehaviour
     public float AnimalMoveSpeed = 0f;
     public float AnimaRecordSpeed = 0f;
     public float AnimaRecordAccel = 0f;
+    public bool AnimalPauseStopped = false;
 
     // Walk alter the having in time the Animal takes to decide if Animal stays during Run or Walk
     public int AnimalEndurance = 500;
@@ -376,7 +377,7 @@ public class AICanyonCharacterController: MonoBehaviour
             if (AnimaCanyonRun == true)
             {
 
-                RunSpeedNew = AnimalOverallSpeed / SpeedCalc;
+                RunSpeedNew = AnimalOverallSpeed * SpeedCalc;
                 if (RunSpeedNew > 1)
                 {
                     RunSpeedNew = 1;
@@ -445,7 +446,7 @@ public class AICanyonCharacterController: MonoBehaviour
             if (AnimalWalk == true)
             {
 
-                RunSpeedNew = AnimalOverallSpeed / SpeedCalc;
+                RunSpeedNew = AnimalOverallSpeed * SpeedCalc;
                 if (RunSpeedNew > 1)
                 {
                     RunSpeedNew = 1;
@@ -466,7 +467,7 @@ public class AICanyonCharacterController: MonoBehaviour
 
             if (AnimalRun == true)
             {
-                RunSpeedNew = AnimalOverallSpeed / SpeedCalc;
+                RunSpeedNew = AnimalOverallSpeed * SpeedCalc;
                 if (RunSpeedNew > 1)
                 {
                     RunSpeedNew = 1;
@@ -690,9 +691,10 @@ public class AICanyonCharacterController: MonoBehaviour
                 state.speed = 0;
             }
 
-            if ((AnimalNavMeshAgent.enabled == true) && ( AnimalNavMeshAgent.hasPath))
+            if ((AnimalNavMeshAgent.enabled == true) && ( AnimalNavMeshAgent.hasPath) && (AnimalNavMeshAgent.isStopped == false))
             {
                 AnimalNavMeshAgent.isStopped = true;
+                AnimalPauseStopped = true;
             }
         }
     }
@@ -709,10 +711,11 @@ public class AICanyonCharacterController: MonoBehaviour
             state.speed = 1;
         }
 
-        if ((AnimalNavMeshAgent.enabled == true) && ( AnimalNavMeshAgent.hasPath))
+        if ((AnimalNavMeshAgent.enabled == true) && ( AnimalNavMeshAgent.hasPath) && (AnimalPauseStopped == true))
         {
             AnimalNavMeshAgent.isStopped = false;
         }
+        AnimalPauseStopped = false;
 
         AnimalNavMeshAgent.speed =  AnimaRecordSpeed;
         AnimalNavMeshAgent.acceleration =  AnimaRecordAccel;
@@ -732,6 +735,7 @@ public class AICanyonCharacterController: MonoBehaviour
 
         AnimalNavMeshAgent.updateRotation = true;
         AnimalNavMeshAgent.updatePosition = true;
+        AnimalNavMeshAgent.isStopped = false;
 
         AnimalAnimation.CrossFade("Run");
         AnimalGallopSound.Play();
@@ -825,7 +829,7 @@ public class AICanyonCharacterController: MonoBehaviour
         AnimalTransform.position = SpawnTransform[UnityEngine.Random.Range(0, SpawnMax)].position;
         AnimalTransform.position = new Vector3(AnimalTransform.position.x, AnimalTransform.position.y - AnimalSpawnHeight, AnimalTransform.position.z);
 
-        NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax - 1)].position;
+        NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax)].position;
 
         AnimalMoveSpeed = UnityEngine.Random.Range(AnimalRunSpeed - 2, AnimalRunSpeed);
         AnimalNavMeshAgent.speed = AnimalMoveSpeed;
@@ -837,10 +841,10 @@ public class AICanyonCharacterController: MonoBehaviour
 
     public void NewDest()
     {
-        NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax - 1)].position;
+        NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax)].position;
         while (Vector3.Distance(NavDestination, AnimalTransform.position) < 5)
         {
-            NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax - 1)].position;
+            NavDestination = SuvannahTransform[UnityEngine.Random.Range(0, SuvannahMax)].position;
         }
 
 

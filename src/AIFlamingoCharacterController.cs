@@ -6,6 +6,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 {
 	public bool AnimalOn = true;
 	public bool AnimalPause;
+	public bool AnimalPauseStopped;
 	public int AnimalNo;
 	public int AnimalUniqueNo;
 	public int AnimalWaterNo;
@@ -426,8 +427,12 @@ public class AIFlamingoCharacterController : MonoBehaviour
 
 	public void Explosion(Vector3 ExplodePosition)
 	{
+		if (!AnimalOn)
+		{
+			return;
+		}
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-		if(RangerDistance < 6.0f)
+		if(RangerDistance < 6.0f && AnimalDead == false && AnimalDying == false)
 		{
 			Die();
 		}
@@ -624,9 +629,10 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			{
 				state.speed = 0.0f;
 			}
-			if ((AnimalNavMeshAgent.enabled == true) && (AnimalNavMeshAgent.hasPath))
+			if ((AnimalNavMeshAgent.enabled == true) && (AnimalNavMeshAgent.hasPath) && (AnimalNavMeshAgent.isStopped == false))
 			{
 				AnimalNavMeshAgent.isStopped = true;
+				AnimalPauseStopped = true;
 			}
 		}
 	}
@@ -644,10 +650,11 @@ public class AIFlamingoCharacterController : MonoBehaviour
 		{
 			state.speed = 1.0f;
 		}
-		if ((AnimalNavMeshAgent.enabled == true) && (AnimalNavMeshAgent.hasPath))
+		if ((AnimalNavMeshAgent.enabled == true) && (AnimalNavMeshAgent.hasPath) && (AnimalPauseStopped == true))
 		{
 			AnimalNavMeshAgent.isStopped = false;
 		}
+		AnimalPauseStopped = false;
 		AnimalPause = false;
 	}
 
@@ -719,8 +726,9 @@ public class AIFlamingoCharacterController : MonoBehaviour
 
 			AnimalWalkAnimation.cullingType = AnimationCullingType.BasedOnRenderers;
 			AnimalFlyAnimation.cullingType = AnimationCullingType.BasedOnRenderers;
-			AnimalWalkRenderer.material = AnimalMaterial;
-			AnimalFlyRenderer.material = AnimalMaterial;
+			AnimalWalkRenderer.material = AnimalFadeMaterial;
+			AnimalFlyRenderer.material = AnimalFadeMaterial;
+			AnimalFadeDead = 0.0f;
 		}
 		else
 		{

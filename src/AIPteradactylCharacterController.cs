@@ -379,7 +379,7 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 
 	public void Explosion (Vector3 ExplodePosition) {
 		RangerDistance = Vector3.Distance (Pterdactyl.position, ExplodePosition);
-		if (RangerDistance < 6.0f) {
+		if (RangerDistance < 6.0f && PterdactylDead == false && PterdactylDying == false) {
 			Die ();
 		}
 	}
@@ -477,7 +477,7 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 			PterdactylHitCount = 0;
 			GasHealth = 100;
 			PterdactylAttackCount = 0;
-			PterdactylRenderer.material = PterdactylMaterial;
+			PterdactylRenderer.material = FadePterdactylMaterial;
 			PterdactylFadeDead = 0f;
 			Color colGoRed = FadePterdactylMaterial.color;
 			colGoRed.a = PterdactylFadeDead;

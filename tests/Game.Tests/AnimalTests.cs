@@ -140,6 +140,28 @@ public class AnimalTests : TestScene
 		Assert.Equal(1, animals.Count(a => a.AnimalDying));
 	}
 
+	[Theory]
+	[InlineData("Safari2Game")]
+	[InlineData("Dino2Game")]
+	public void AnExplosionKillsEachSpeciesOnceAndASecondOnTheDyingPaysNothing(string game)
+	{
+		Play(game, GameScene.FlamingoShopNo, GameScene.MeerkatShopNo, GameScene.MonkeyShopNo, GameScene.PteradactylShopNo);
+		scene.Command("send UpdateOn");
+		scene.Command("send Restart");
+		Transform[] animals = game == "Dino2Game"
+			? new[] { All<AIPteradactylCharacterController>()[0].Pterdactyl, All<AIBrontosaurusController>()[0].AnimalTransform }
+			: new[] { All<AIFlamingoCharacterController>()[0].AnimalTransform, All<AIMeerkatCharacterController>()[0].AnimalTransform, All<AIMonkeyCharacterController>()[0].AnimalTransform };
+		foreach (Transform animal in animals)
+		{
+			float before = main.AwardCalc;
+			Send("Explosion", animal.position);
+			float paid = main.AwardCalc;
+			Assert.True(paid > before);
+			Send("Explosion", animal.position);
+			Assert.Equal(paid, main.AwardCalc);
+		}
+	}
+
 	[Fact]
 	public void TheCanyonHerdStampedesOntoTheSavannahAndTwoKillsBothPayOut()
 	{
@@ -158,9 +180,13 @@ public class AnimalTests : TestScene
 		AICanyonCharacterController idle = herd.Last(a => a.AnimalIdle);
 		Near(idle.AnimalTransform.position, 30f);
 		Assert.False(idle.AnimalRun);
+		Vector3 stood = idle.AnimalTransform.position;
 		Shoot(idle.AnimalTransform.position + new Vector3(3f, 0f, 3f));
 		Assert.True(idle.AnimalRun);
-		// Two kills before the award tween ends: both animals' XP.
+		scene.Frames(10);
+		Assert.True(Vector3.Distance(stood, idle.AnimalTransform.position) > 1f);
+		// Two kills before the award tween ends: both animals' XP (the herd held still, as a scared one runs off).
+		scene.Command("send MakePause 100");
 		Near(herd[1].AnimalTransform.position, 10f);
 		Shoot(herd[1].AnimalColTrans.position);
 		Shoot(herd[1].AnimalColTrans.position);
@@ -242,6 +268,25 @@ public class AnimalTests : TestScene
 	}
 
 	[Fact]
+	public void AFlamingoShotDeadOnItsTakeOffRunStaysStoppedThroughAPause()
+	{
+		Play("Safari2Game", GameScene.FlamingoShopNo);
+		AIFlamingoCharacterController flamingo = All<AIFlamingoCharacterController>()[0];
+		foreach (AIFlamingoCharacterController other in All<AIFlamingoCharacterController>().Skip(1)) other.AnimalsOff();
+		Near(flamingo.AnimalTransform.position, 20f);
+		Shoot(flamingo.AnimalTransform.position + new Vector3(2f, 0f, 0f));
+		Assert.True(flamingo.FlamingoTakeOffRun);
+		Shoot(flamingo.AnimalWalkColTrans.position);
+		Shoot(flamingo.AnimalWalkColTrans.position);
+		Assert.True(flamingo.AnimalDying);
+		scene.Command("send MakePause 100");
+		scene.Command("send UnPause");
+		Vector3 fell = flamingo.AnimalTransform.position;
+		scene.Frames(10);
+		Assert.Equal(new Vector3(fell.x, 0f, fell.z), new Vector3(flamingo.AnimalTransform.position.x, 0f, flamingo.AnimalTransform.position.z));
+	}
+
+	[Fact]
 	public void MeerkatsGoDownAndUpAtTheirMoundsAndAMonkeyIdlesInItsTreeTillShot()
 	{
 		Play("Safari2Game", GameScene.MeerkatShopNo, GameScene.MonkeyShopNo);
@@ -303,6 +348,10 @@ public class AnimalTests : TestScene
 		scene.Frames(40);
 		Assert.False(swarm.ScarabsComingOut);
 		Assert.False(swarm.ScarabAllObj.activeSelf);
+		// The next swarm: only its own scarabs are out.
+		Near(swarm.ScarabMoundsTransform[0].position, 5f);
+		for (int i = 0; i < 30 && !swarm.ScarabsComingOut; i++) scene.Frames(10);
+		Assert.Equal(swarm.ScarabsHowMany, swarm.ScarabObj.Count(o => o.activeSelf));
 	}
 
 	[Fact]

@@ -665,7 +665,11 @@ public class AIHumanCharacterController : MonoBehaviour
 				iLoop++;
 			}
 		}
+		// Keep the stored daily reward level: Activate reads it on the next day
+		TmpIntValue = PlayerPrefs.GetInt("DayRwardLevelNo");
 		BottleTweetReset();
+		DayRwardLevelNo = TmpIntValue;
+		PlayerPrefs.SetInt("DayRwardLevelNo", DayRwardLevelNo);
 	}
 
 	// THIS WAY YOU CAN USE TWEEN REWARD CALCULATED DAILY AND CAN ONLY TWEET ONCE PER DAY
@@ -932,7 +936,6 @@ public class AIHumanCharacterController : MonoBehaviour
 			Vector3 pos = CampFireTransform.position;
 			pos.y = CampFireTransform.position.y - hight;
 			CampFireTransform.position = pos;
-		}
 
 			LogsOnFire = 1;
 
@@ -944,6 +947,7 @@ public class AIHumanCharacterController : MonoBehaviour
 
 			FireBurnPercentLabel.text = "20%";
 			TVFireBurnPercentLabel.text = "20%";
+		}
 
 		// TWEENED
 		CampLogsNo = PlayerPrefs.GetInt("CampLogsNo");
@@ -2159,7 +2163,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				rndNewIntNo = UnityEngine.Random.Range(0, 91);		// important 0 - 90 = 91 = added to array lengh
 				
 				// NOT AVAILABLE
-				if (SupplyTentGasCanPoUsed[rndNewIntNo]) {
+				if (SupplyTentGasCanPoUsed[rndNewIntNo] || Vector3.Distance(HumanTransform.position, SupplyTentGasCanTrans[rndNewIntNo].position) < 65f) {
 					ResultOk = false;
 				}
 				
@@ -2192,7 +2196,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				rndNewIntNo = UnityEngine.Random.Range(0, 35);		// important 0 - 34 = 35 = added to array lengh
 				
 				// NOT AVAILABLE
-				if (ShackGasCanPoUsed[rndNewIntNo]) {
+				if (ShackGasCanPoUsed[rndNewIntNo] || Vector3.Distance(HumanTransform.position, ShackGasCanTrans[rndNewIntNo].position) < 65f) {
 					ResultOk = false;
 				}
 				
@@ -2284,7 +2288,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				rndNewIntNo = UnityEngine.Random.Range(0, 91);		// important 0 - 90 = 91 = added to array lengh
 
 				// NOT AVAILABLE
-				if (SupplyTentGunClipPoUsed[rndNewIntNo]) {
+				if (SupplyTentGunClipPoUsed[rndNewIntNo] || Vector3.Distance(HumanTransform.position, SupplyTentGunClipTrans[rndNewIntNo].position) < 65f) {
 					ResultOk = false;
 				}
 				
@@ -2317,7 +2321,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				rndNewIntNo = UnityEngine.Random.Range(0, 35);		// important 0 - 34 = 35 = added to array lengh
 				
 				// NOT AVAILABLE
-				if (ShackGunClipPoUsed[rndNewIntNo]) {
+				if (ShackGunClipPoUsed[rndNewIntNo] || Vector3.Distance(HumanTransform.position, ShackGunClipTrans[rndNewIntNo].position) < 65f) {
 					ResultOk = false;
 				}
 				
@@ -2408,7 +2412,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				rndNewIntNo = UnityEngine.Random.Range(0, 39);		// important 0 - 38 = 39 = added to array lengh
 				
 				// NOT AVAILABLE
-				if (SupplyTentMediKitPoUsed[rndNewIntNo]) {
+				if (SupplyTentMediKitPoUsed[rndNewIntNo] || Vector3.Distance(HumanTransform.position, SupplyTentMediKitTrans[rndNewIntNo].position) < 65f) {
 					ResultOk = false;
 				}
 				
@@ -2441,7 +2445,7 @@ public class AIHumanCharacterController : MonoBehaviour
 				rndNewIntNo = UnityEngine.Random.Range(0, 21);		// important 0 - 20 = 21 = added to array lengh
 				
 				// NOT AVAILABLE
-				if (ShackMediKitPoUsed[rndNewIntNo]) {
+				if (ShackMediKitPoUsed[rndNewIntNo] || Vector3.Distance(HumanTransform.position, ShackMediKitTrans[rndNewIntNo].position) < 65f) {
 					ResultOk = false;
 				}
 				
@@ -2575,12 +2579,12 @@ public class AIHumanCharacterController : MonoBehaviour
 		
 
 		// Gas Cans
-		TmpLoopCount = 0;
 		iLoop = 0;
 		while (iLoop < HowManyPickUpsGasCans[HowManyBuilt]) {
 
 			// Turn on PickUp
 			PickUpGasCanActive[iLoop] = true;
+			TmpLoopCount = 0;
 			
 			rndIntNo = UnityEngine.Random.Range(0, 11);	// important 0 - 10 = 11 = added to array lengh
 			
@@ -2663,12 +2667,12 @@ public class AIHumanCharacterController : MonoBehaviour
 		
 		
 		// Gun Clips
-		TmpLoopCount = 0;
 		iLoop = 0;
 		while (iLoop < HowManyPickUpsGunClips[HowManyBuilt]) {
 			
 			// Turn on PickUp
 			PickUpGunClipActive[iLoop] = true;
+			TmpLoopCount = 0;
 			
 			rndIntNo = UnityEngine.Random.Range(0, 11);	// important 0 - 10 = 11 = added to array lengh
 			
@@ -2751,12 +2755,12 @@ public class AIHumanCharacterController : MonoBehaviour
 		
 		
 		// Medi Kits
-		TmpLoopCount = 0;
 		iLoop = 0;
 		while (iLoop < HowManyPickUpsMediKits[HowManyBuilt]) {
 			
 			// Turn on PickUp
 			PickUpMediKitActive[iLoop] = true;
+			TmpLoopCount = 0;
 			
 			rndIntNo = UnityEngine.Random.Range(0, 11);	// important 0 - 10 = 11 = added to array lengh
 			
@@ -3083,12 +3087,12 @@ public class AIHumanCharacterController : MonoBehaviour
 		}
 		
 		// Inventory Pickups - Quest Scrolls
-		TmpLoopCount = 0;
 		iLoop = 0;
 		while (iLoop < HowManyPickUpsScrolls[HowManyBuilt]) {
 
 			// Turn on PickUp
 			PickUpQuestScrollActive[iLoop] = true;
+			TmpLoopCount = 0;
 
 			do {
 				ResultOk = true;
@@ -3574,7 +3578,7 @@ public class AIHumanCharacterController : MonoBehaviour
 			TmpLongDateNew = long.Parse(DateTime.Now.ToString("yyyyMMdd"));
 			TmpString = PlayerPrefs.GetString("Bottle_Date");
 			TmpLongDate = Int64.Parse(TmpString);
-			CalcDif = TmpLongDateNew - TmpLongDate;
+			CalcDif = (DateTime.Today - DateTime.ParseExact(TmpString, "yyyyMMdd", null)).Days;
 			
 			if (CalcDif == 1) {
 				

@@ -555,8 +555,8 @@ public class ChartboostManager : MonoBehaviour
 					
 					if(MenuMainLoop.DinoSafariGame == true)
 					{
-						AppId = "UNLOCKED_ANDROID_DINO2_APP_ID";
-						AppSignature = "UNLOCKED_ANDROID_DINO2_APP_SIGNATURE";
+						AppId = "UNLOCKED_ANDROID_DINO_SAFARI_APP_ID";
+						AppSignature = "UNLOCKED_ANDROID_DINO_SAFARI_APP_SIGNATURE";
 					}
 					
 					if(MenuMainLoop.Safari4x4Game == true)

@@ -217,6 +217,15 @@ public class ScreenTests : TestScene
 		Assert.True(ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.GameOver));
 	}
 
+	[Fact]
+	public void AnUnlockedAndroidDinoSafariBuildStartsChartboostWithItsOwnAppId()
+	{
+		scene = Start("DinoSafariGame", "AndroidVersion");
+		scene.Get<MenuMainLoop>().AllUnlockedVersion = true;
+		scene.Click("ChartboostManager.ConfigureChartboost");
+		Assert.Equal("UNLOCKED_ANDROID_DINO_SAFARI_APP_ID", ChartboostSDK.Chartboost.AppId);
+	}
+
 	// A remote press: the remote answers one press each ResponseTimeCountMax frames.
 	void Remote(string action, float axis = 0f)
 	{

@@ -182,7 +182,7 @@ public class TVControlsGame : MonoBehaviour {
 					ReTime();
 					PauseResumeButtonActivate();
 					return;
-				}else if(SelectionNo>1){
+				}else if(SelectionNo==2){
 					ReTime();
 					PauseHomeButtonActivate();
 					return;

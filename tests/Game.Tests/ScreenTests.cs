@@ -265,6 +265,10 @@ public class ScreenTests : TestScene
 		Assert.Equal(4, remote.SelectionNo);
 		Remote("A");
 		Assert.True(main.StarBurstTrackerOn);
+		Remote("Vertical", -1f);
+		Assert.Equal(3, remote.SelectionNo);
+		Remote("Vertical", 1f);
+		Assert.Equal(4, remote.SelectionNo);
 		Remote("Horizontal", -1f);
 		Assert.Equal(0, remote.SelectionNo);
 		Remote("A");

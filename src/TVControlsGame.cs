@@ -443,6 +443,13 @@ public class TVControlsGame : MonoBehaviour {
 				SelectionNo-=1;
 			}
 		}
+		if(SelectionNo==6){
+			if(AIHumanCharacterController.TVAddLogsButtonObj.activeSelf==true){
+				AddLogButtonActivate();
+			}else{
+				SelectionNo-=1;
+			}
+		}
 		if(SelectionNo==5){
 			if(AIHumanCharacterController.TVCampFireButtonObj.activeSelf==true){
 				BuildCampFireButtonActivate();
@@ -554,7 +561,7 @@ public class TVControlsGame : MonoBehaviour {
 			if(AIHumanCharacterController.ItemGasCanObj.activeSelf==true){
 				GasCansButtonActivate();
 			}else{
-				SelectionNo+=1;
+				WeaponsRightSelect();
 			}
 		}
 	}
@@ -809,6 +816,7 @@ public class TVControlsGame : MonoBehaviour {
 		if(MainLoop.TVVersion==false){return;}
 		SelectionNo=4;
 		PauseTrackerButtonAni.CrossFade("TVHighlight");
+		PauseResumeButtonAni.CrossFade("TVNormal");
 		PauseHomeButtonAni.CrossFade("TVNormal");
 		PauseQuestButtonAni.CrossFade("TVNormal");
 	}	

@@ -33,6 +33,9 @@ public class TypeWritterTextEffect : MonoBehaviour {
 		OriginalText[0]=TextOuput.text;
 		StartCoroutine(AnimateText());
 	}
+	void OnDisable(){
+		TextOuput.text=OriginalText[0];
+	}
 	public void SkipToNextText(){
 		StopAllCoroutines();
 		currentlyDisplayingText++;

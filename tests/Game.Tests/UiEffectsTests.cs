@@ -47,5 +47,14 @@ public class UiEffectsTests : TestScene
 		effect.SkipToNextText();
 		Engine.Run(3);
 		Assert.Equal("Hey", effect.TextOuput.text);
+
+		// Hidden mid-way and shown again: the whole text is typed anew.
+		obj.SetActive(false);
+		obj.SetActive(true);
+		Engine.Step();
+		obj.SetActive(false);
+		obj.SetActive(true);
+		Engine.Run(3);
+		Assert.Equal("Hey", effect.TextOuput.text);
 	}
 }

@@ -1981,7 +1981,6 @@ public class CarMain : MonoBehaviour
 
         JeepAllObj.SetActive(true);
 
-        CanJeepDrive = false;
         JeepEnter = false;
         JeepExit = false;
         JeepPickRiffle = false;
@@ -2093,6 +2092,7 @@ public class CarMain : MonoBehaviour
         DriverSteer = false;
 
         StopJeep();
+        CanJeepDrive = false;
 
         if (OurDinoMainLoop.DinoSafariGame || OurDinoMainLoop.Safari4x4Game)
         {

@@ -2616,7 +2616,7 @@ public class MainLoop : MonoBehaviour
             }
 
             //pick how many
-            rndIntNo = Random.Range(1, 4);
+            rndIntNo = Random.Range(1, 5);
             for (var i = 0; i < rndIntNo; i++)
             {
                 ParachuteRewardsObj[i].SetActive(true);

@@ -61,10 +61,13 @@ public class WeaponStateController : MonoBehaviour
 			return;
 		}
 
-		// Empty magazine, load a clip
-		if (bullets < 1 && GunClipsNo > 0)
+		// Empty magazine, load a clip (with unlimited clips one is always there)
+		if (bullets < 1 && (GunClipsNo > 0 || UnlimitedClips))
 		{
-			GunClipsNo--;
+			if (!UnlimitedClips)
+			{
+				GunClipsNo--;
+			}
 			bullets = ClipBullets;
 		}
 
@@ -73,10 +76,7 @@ public class WeaponStateController : MonoBehaviour
 			return;
 		}
 
-		if (!UnlimitedClips)
-		{
-			bullets--;
-		}
+		bullets--;
 
 		PlayerPrefs.SetInt("bullets", bullets);
 		PlayerPrefs.SetInt("GunClipsNo", GunClipsNo);

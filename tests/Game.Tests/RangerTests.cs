@@ -102,12 +102,12 @@ public class RangerTests : TestScene
 		Assert.Equal(1, Count(Hit));
 		Assert.Equal(0, weapons.bullets);
 
-		// Unlimited clips: the magazine never empties.
-		weapons.bullets = 3;
+		// Unlimited clips: the empty magazine reloads with no clip left, and no clip is used.
 		weapons.UnlimitedClips = true;
 		scene.Command("press A");
 		Assert.Equal(2, Count(Hit));
-		Assert.Equal(3, weapons.bullets);
+		Assert.Equal(6, weapons.bullets);
+		Assert.Equal(0, weapons.GunClipsNo);
 	}
 
 	[Fact]

@@ -828,7 +828,7 @@ public class AIBrontosaurusController : MonoBehaviour
 				GameObject Instantiated; 
 				
 				// Hit particles 
-				Instantiated = Instantiate(HitParticles, HitPoint, new Quaternion(OurGunAimer.RayHitSomething.transform.rotation.x, OurGunAimer.RayHitSomething.transform.rotation.y, OurGunAimer.RayHitSomething.transform.rotation.z, OurGunAimer.RayHitSomething.transform.rotation.w)); 
+				Instantiated = Instantiate(HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation); 
 				Instantiated.transform.parent = AnimalColTrans;
 				
 				AnimalHitCount++; 

@@ -507,9 +507,9 @@ public class AICanyonCharacterController: MonoBehaviour
 
 
             AnimalFadeDead = 1;
-            Color iColor2 = AnimalFadeMaterial.color;
-            iColor2.a = AnimalFadeDead;
-            AnimalFadeMaterial.color = iColor2;
+            Color iColor = AnimalFadeMaterial.color;
+            iColor.a = AnimalFadeDead;
+            AnimalFadeMaterial.color = iColor;
         }
 
 
@@ -779,9 +779,9 @@ public class AICanyonCharacterController: MonoBehaviour
 
             AnimalRenderer.material = AnimalFadeMaterial;
             AnimalFadeDead = 0f;
-            Color iColor2 = AnimalFadeMaterial.color;
-            iColor2.a = AnimalFadeDead;
-            AnimalFadeMaterial.color = iColor2;
+            Color iColor = AnimalFadeMaterial.color;
+            iColor.a = AnimalFadeDead;
+            AnimalFadeMaterial.color = iColor;
 
             AnimalShadowObj.SetActive(false);
             AnimalShadowRealObj.SetActive(false);

@@ -192,12 +192,12 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			// #Flamingo Flying
 			if (FlamingoFlying)
 			{
-				if (NewDestDistance < 30.0)
+				if (NewDestDistance < 30.0f)
 				{
 					if (AnimalNavMeshAgent.baseOffset > 0.8f)
 						AnimalNavMeshAgent.baseOffset -= 0.025f;
 				}
-				if (NewDestDistance < 25.0)
+				if (NewDestDistance < 25.0f)
 				{
 					FlamingoGlide = true;
 					FlamingoFlying = false;
@@ -219,7 +219,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			{
 				if (AnimalNavMeshAgent.baseOffset > 0.8f)
 					AnimalNavMeshAgent.baseOffset -= 0.025f;
-				if (NewDestDistance < 1.0)
+				if (NewDestDistance < 1.0f)
 				{
 					FlamingoLand = false;
 					AnimalFlyObj.SetActive(false);

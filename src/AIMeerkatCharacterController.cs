@@ -254,7 +254,7 @@ public class AIMeerkatCharacterController : MonoBehaviour {
 			if (OurGunAimer.RayHitSomething.rigidbody == AnimalRigidbody)
 			{		
 				GameObject InstantiatedExplosion;					
-				InstantiatedExplosion = Instantiate(HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation) as GameObject;					
+				InstantiatedExplosion = Instantiate(HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation);					
 				InstantiatedExplosion.transform.parent = AnimalColTrans.transform;				
 				AnimalHitCount++;						
 				if (AnimalHitCount>=AnimalHitCountDie)

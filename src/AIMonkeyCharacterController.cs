@@ -212,7 +212,7 @@ public class AIMonkeyCharacterController : MonoBehaviour {
 			if (OurHumanAI.RayHitSomething.rigidbody == AnimalRigidbody)
 			{		
 				GameObject InstantiatedExplosion;					
-				InstantiatedExplosion = Instantiate(HitParticles, HitPoint, OurHumanAI.RayHitSomething.transform.rotation) as GameObject;					
+				InstantiatedExplosion = Instantiate(HitParticles, HitPoint, OurHumanAI.RayHitSomething.transform.rotation);					
 				InstantiatedExplosion.transform.parent = AnimalColTrans.transform;	
 				AnimalHitCount++;						
 				if (AnimalHitCount>=AnimalHitCountDie)
@@ -232,7 +232,7 @@ public class AIMonkeyCharacterController : MonoBehaviour {
 			if (OurGunAimer.RayHitSomething.rigidbody == AnimalRigidbody)
 			{		
 				GameObject InstantiatedExplosion;					
-				InstantiatedExplosion = Instantiate(HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation) as GameObject;					
+				InstantiatedExplosion = Instantiate(HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation);					
 				InstantiatedExplosion.transform.parent = AnimalColTrans.transform;	
 				AnimalHitCount++;						
 				if (AnimalHitCount>=AnimalHitCountDie)

@@ -404,7 +404,7 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 	public void OnArrow (Vector3 HitPoint) {
 		if (PterdactylDead == false && PterdactylDying == false && OurDinoMainLoop.BulletHitSomething == false) {
 			if (OurHumanAI.RayHitSomething.rigidbody == PterdactylRigidbody) {
-				GameObject HitClone = (GameObject)Instantiate (HitParticles, HitPoint, OurHumanAI.RayHitSomething.transform.rotation);
+				GameObject HitClone = Instantiate (HitParticles, HitPoint, OurHumanAI.RayHitSomething.transform.rotation);
 				HitClone.transform.parent = PterdactylColTrans.transform;
 				PterdactylScreamSound.Play ();
 				PterdactylHitCount += 0.75f;
@@ -418,7 +418,7 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 	public void OnFire (Vector3 HitPoint) {
 		if (PterdactylDead == false && PterdactylDying == false && OurDinoMainLoop.BulletHitSomething == false) {
 			if (OurGunAimer.RayHitSomething.rigidbody == PterdactylRigidbody) {
-				GameObject HitClone = (GameObject)Instantiate (HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation);
+				GameObject HitClone = Instantiate (HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation);
 				HitClone.transform.parent = PterdactylColTrans.transform;
 				PterdactylScreamSound.Play ();
 				PterdactylHitCount += 1;

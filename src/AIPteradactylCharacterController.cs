@@ -320,18 +320,18 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 				PterdactylShadowRealObj.SetActive (false);
 				PterdactylRagRenderer.material = FadeRagPterdactylMat;
 				PterdactylFadeDead = 1;
-				Color colGoRed = FadeRagPterdactylMat.color;
-				colGoRed.a = PterdactylFadeDead;
-				FadeRagPterdactylMat.color = colGoRed;
+				Color FadeColor = FadeRagPterdactylMat.color;
+				FadeColor.a = PterdactylFadeDead;
+				FadeRagPterdactylMat.color = FadeColor;
 			}
 		}
 		if (PterdactylDead == true && PterdactylRagRenderer.enabled == true) {
 			if (PterdactylFadeDead > 0) {
 				PterdactylFadeDead -= 0.01f;
 			}
-			Color colGoGreen = FadeRagPterdactylMat.color;
-			colGoGreen.a = PterdactylFadeDead;
-			FadeRagPterdactylMat.color = colGoGreen;
+			Color FadeColor = FadeRagPterdactylMat.color;
+			FadeColor.a = PterdactylFadeDead;
+			FadeRagPterdactylMat.color = FadeColor;
 			if (FadeRagPterdactylMat.color.a <= 0) {
 				Activate ();
 			}
@@ -341,9 +341,9 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 			if (PterdactylFadeDead < 1) {
 				PterdactylFadeDead += 0.05f;
 			}
-			Color colGoGreen = FadePterdactylMaterial.color;
-			colGoGreen.a = PterdactylFadeDead;
-			FadePterdactylMaterial.color = colGoGreen;
+			Color FadeColor = FadePterdactylMaterial.color;
+			FadeColor.a = PterdactylFadeDead;
+			FadePterdactylMaterial.color = FadeColor;
 			if (FadePterdactylMaterial.color.a >= 1) {
 				PterdactylRenderer.material = PterdactylMaterial;
 			}
@@ -479,9 +479,9 @@ public class AIPteradactylCharacterController : MonoBehaviour {
 			PterdactylAttackCount = 0;
 			PterdactylRenderer.material = FadePterdactylMaterial;
 			PterdactylFadeDead = 0f;
-			Color colGoRed = FadePterdactylMaterial.color;
-			colGoRed.a = PterdactylFadeDead;
-			FadePterdactylMaterial.color = colGoRed;
+			Color FadeColor = FadePterdactylMaterial.color;
+			FadeColor.a = PterdactylFadeDead;
+			FadePterdactylMaterial.color = FadeColor;
 			PterdactylObj.SetActive (true);
 			PterdactylColObj.SetActive (true);
 			PterdactylBodyObj.SetActive (true);

@@ -749,33 +749,33 @@ public class AIHumanCharacterController : MonoBehaviour
 				// 6 - Japanese
 				// 7 - Portugese
 				// 8 - Russian
-				int l = PlayerPrefs.GetInt("LanguageNo");
+				int languageNo = PlayerPrefs.GetInt("LanguageNo");
 
-				if (l == 0) {
+				if (languageNo == 0) {
 					TweetMessageLabel.text = PostMessages0String[TweetMessageNo] + " " + TweetAppNameString;
 				}
-				if (l == 1) {
+				if (languageNo == 1) {
 					TweetMessageLabel.text = PostMessages1String[TweetMessageNo] + " " + TweetAppNameString;
 				}
-				if (l == 2) {
+				if (languageNo == 2) {
 					TweetMessageLabel.text = PostMessages2String[TweetMessageNo] + " " + TweetAppNameString;
 				}
-				if (l == 3) {
+				if (languageNo == 3) {
 					TweetMessageLabel.text = PostMessages3String[TweetMessageNo] + " " + TweetAppNameString;
 				}
-				if (l == 4) {
+				if (languageNo == 4) {
 					TweetMessageLabel.text = PostMessages4String[TweetMessageNo] + " " + TweetAppNameString;
 				}
-				if (l == 5) {
+				if (languageNo == 5) {
 					TweetMessageLabel.text = PostMessages5String[TweetMessageNo] + " " + TweetAppNameString;
 				}
-				if (l == 6) {
+				if (languageNo == 6) {
 					TweetMessageLabel.text = PostMessages6String[TweetMessageNo] + " " + TweetAppNameString;
 				}
-				if (l == 7) {
+				if (languageNo == 7) {
 					TweetMessageLabel.text = PostMessages7String[TweetMessageNo] + " " + TweetAppNameString;
 				}
-				if (l == 8) {
+				if (languageNo == 8) {
 					TweetMessageLabel.text = PostMessages8String[TweetMessageNo] + " " + TweetAppNameString;
 				}
 			}

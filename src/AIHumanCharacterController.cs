@@ -660,7 +660,7 @@ public class AIHumanCharacterController : MonoBehaviour
 			HumanSpawnMax = 40;
 
 			iLoop = 0;
-			while (iLoop < 40) {
+			while (iLoop < HumanSpawnMax) {
 				HumanSpawnTransform[iLoop] = SafariJeepSpawnTransform[iLoop];
 				iLoop++;
 			}

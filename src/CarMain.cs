@@ -389,8 +389,7 @@ public class CarMain : MonoBehaviour
                 speedForward = speedForward - 0.05f;
             }
 
-            float pitch = Mathf.Clamp(speedForward / 6f, 0f, 2.5f);
-            EngineIdleSound.pitch = pitch;
+            EngineIdleSound.pitch = Mathf.Clamp(speedForward / 6f, 0f, 2.5f);
         }
         else
         {
@@ -942,8 +941,7 @@ public class CarMain : MonoBehaviour
 
          speedForward = Vector3.Dot(JeepRigidBody.velocity, JeepTransform.forward);
 
-        float pitch = Mathf.Clamp(1f + speedForward / 6, 0.75f, 2.5f);
-        EngineIdleSound.pitch = pitch;
+        EngineIdleSound.pitch = Mathf.Clamp(1f + speedForward / 6, 0.75f, 2.5f);
 
         if (speedForward > 0)
         {

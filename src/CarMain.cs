@@ -1182,8 +1182,8 @@ public class CarMain : MonoBehaviour
         }
 
         HumanExitTestTransform.position = JeepTransform.position;
-        HumanExitTestTransform.position = HumanExitTestTransform.position + JeepTransform.TransformDirection((Vector3.left * 1.6f));
-        HumanExitTestTransform.position = HumanExitTestTransform.position + JeepTransform.TransformDirection((-Vector3.forward * 0.2f));
+        HumanExitTestTransform.position = HumanExitTestTransform.position + JeepTransform.TransformDirection(Vector3.left * 1.6f);
+        HumanExitTestTransform.position = HumanExitTestTransform.position + JeepTransform.TransformDirection(-Vector3.forward * 0.2f);
         HumanExitTestTransform.localPosition = new Vector3(HumanExitTestTransform.localPosition.x, HumanExitTestTransform.localPosition.y + 3f, HumanExitTestTransform.localPosition.z);
 
         if (Physics.Raycast(HumanExitTestTransform.position, -Vector3.up, out OurRayHit, 25f, ExitLayerMask))

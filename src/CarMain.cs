@@ -389,8 +389,7 @@ public class CarMain : MonoBehaviour
                 speedForward = speedForward - 0.05f;
             }
 
-            float pitch = Mathf.Clamp(speedForward / 6f, 0f, 2.5f);
-            EngineIdleSound.pitch = pitch;
+            EngineIdleSound.pitch = Mathf.Clamp(speedForward / 6f, 0f, 2.5f);
         }
         else
         {
@@ -942,8 +941,7 @@ public class CarMain : MonoBehaviour
 
          speedForward = Vector3.Dot(JeepRigidBody.velocity, JeepTransform.forward);
 
-        float pitch = Mathf.Clamp(1f + speedForward / 6, 0.75f, 2.5f);
-        EngineIdleSound.pitch = pitch;
+        EngineIdleSound.pitch = Mathf.Clamp(1f + speedForward / 6, 0.75f, 2.5f);
 
         if (speedForward > 0)
         {
@@ -1184,8 +1182,8 @@ public class CarMain : MonoBehaviour
         }
 
         HumanExitTestTransform.position = JeepTransform.position;
-        HumanExitTestTransform.position = HumanExitTestTransform.position + JeepTransform.TransformDirection((Vector3.left * 1.6f));
-        HumanExitTestTransform.position = HumanExitTestTransform.position + JeepTransform.TransformDirection((-Vector3.forward * 0.2f));
+        HumanExitTestTransform.position = HumanExitTestTransform.position + JeepTransform.TransformDirection(Vector3.left * 1.6f);
+        HumanExitTestTransform.position = HumanExitTestTransform.position + JeepTransform.TransformDirection(-Vector3.forward * 0.2f);
         HumanExitTestTransform.localPosition = new Vector3(HumanExitTestTransform.localPosition.x, HumanExitTestTransform.localPosition.y + 3f, HumanExitTestTransform.localPosition.z);
 
         if (Physics.Raycast(HumanExitTestTransform.position, -Vector3.up, out OurRayHit, 25f, ExitLayerMask))

@@ -26,8 +26,8 @@ public class GameControlScripts : MonoBehaviour
 		}
 	}
 
-	public void UpdateMe(int n)
+	public void UpdateMe(int CaptionNo)
 	{
-		OurLanguageChange.UpdateMe(n);
+		OurLanguageChange.UpdateMe(CaptionNo);
 	}
 }

@@ -27,18 +27,18 @@ public class LanguageChange : MonoBehaviour
 	public string[] Caption7String = new string[1];
 	public string[] Caption8String = new string[1];
 
-	public void UpdateMe(int n)
+	public void UpdateMe(int CaptionNo)
 	{
-		int l = PlayerPrefs.GetInt("LanguageNo");
+		int LanguageNo = PlayerPrefs.GetInt("LanguageNo");
 
-		if (l == 0) { CaptionText[n].text = Caption0String[n]; }
-		if (l == 1) { CaptionText[n].text = Caption1String[n]; }
-		if (l == 2) { CaptionText[n].text = Caption2String[n]; }
-		if (l == 3) { CaptionText[n].text = Caption3String[n]; }
-		if (l == 4) { CaptionText[n].text = Caption4String[n]; }
-		if (l == 5) { CaptionText[n].text = Caption5String[n]; }
-		if (l == 6) { CaptionText[n].text = Caption6String[n]; }
-		if (l == 7) { CaptionText[n].text = Caption7String[n]; }
-		if (l == 8) { CaptionText[n].text = Caption8String[n]; }
+		if (LanguageNo == 0) { CaptionText[CaptionNo].text = Caption0String[CaptionNo]; }
+		if (LanguageNo == 1) { CaptionText[CaptionNo].text = Caption1String[CaptionNo]; }
+		if (LanguageNo == 2) { CaptionText[CaptionNo].text = Caption2String[CaptionNo]; }
+		if (LanguageNo == 3) { CaptionText[CaptionNo].text = Caption3String[CaptionNo]; }
+		if (LanguageNo == 4) { CaptionText[CaptionNo].text = Caption4String[CaptionNo]; }
+		if (LanguageNo == 5) { CaptionText[CaptionNo].text = Caption5String[CaptionNo]; }
+		if (LanguageNo == 6) { CaptionText[CaptionNo].text = Caption6String[CaptionNo]; }
+		if (LanguageNo == 7) { CaptionText[CaptionNo].text = Caption7String[CaptionNo]; }
+		if (LanguageNo == 8) { CaptionText[CaptionNo].text = Caption8String[CaptionNo]; }
 	}
 }

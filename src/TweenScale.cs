@@ -13,8 +13,7 @@ public class TweenScale : MonoBehaviour {
 	
 	void OnEnable(){
 		CanStart=false;
-		Vector3 LocalScale=new Vector3(20f,20f,20f);
-		transform.localScale=LocalScale;
+		transform.localScale=new Vector3(20f,20f,20f);
 		StartCoroutine(Wait() );
 	}
 
@@ -28,8 +27,7 @@ public class TweenScale : MonoBehaviour {
 		if(CanStart==false){
 			return;
 		}
-		Vector3 LocalScale=new Vector3(PingPong(Time.time * Speed, StartScale, EndScale),PingPong(Time.time * Speed, StartScale, EndScale),1);
-		transform.localScale=LocalScale;
+		transform.localScale=new Vector3(PingPong(Time.time * Speed, StartScale, EndScale),PingPong(Time.time * Speed, StartScale, EndScale),1);
 	}
 	float PingPong(float aValue, float aMin, float aMax) {
 		return Mathf.PingPong(aValue, aMax - aMin) + aMin;

@@ -51,9 +51,9 @@ namespace UnityEngine
         // Unity's key names, as taken by GetKeyDown(string).
         public static string KeyName(KeyCode key)
         {
-            if (key >= KeyCode.Alpha0 && key <= KeyCode.Alpha9) return ((int)key - 48).ToString();
+            if (key >= KeyCode.Alpha0 && key <= KeyCode.Alpha9) return ((int)key - (int)KeyCode.Alpha0).ToString();
             if (key >= KeyCode.A && key <= KeyCode.Z) return ((char)key).ToString();
-            if (key >= KeyCode.JoystickButton0 && key <= KeyCode.JoystickButton9) return "joystick button " + ((int)key - 330);
+            if (key >= KeyCode.JoystickButton0 && key <= KeyCode.JoystickButton9) return "joystick button " + ((int)key - (int)KeyCode.JoystickButton0);
             switch (key)
             {
                 case KeyCode.Backspace: return "backspace";

@@ -34,7 +34,6 @@ namespace Rewired
 			up.Clear();
 			foreach (string action in releaseNext) Release(action);
 			releaseNext.Clear();
-			down.Clear();
 		}
 	}
 

@@ -1,4 +1,4 @@
-// The host's scene: The animals, their spawns and the award chain (issue 5).
+// The host's scene: The animals, their spawns and the award chain.
 using System;
 using UnityEngine;
 using UnityEngine.AI;

@@ -1,4 +1,4 @@
-// The host's scene: Items, pick-ups, quests and the world's objects (issue 8).
+// The host's scene: Items, pick-ups, quests and the world's objects.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// The host's scene: The ranger on foot: weapons, aim, camera (issue 4).
+// The host's scene: The ranger on foot: weapons, aim, camera.
 using UnityEngine;
 
 public partial class GameScene

@@ -1,4 +1,4 @@
-// The host's scene: The jeep, bike, boat and horse (issue 7).
+// The host's scene: The jeep, bike, boat and horse.
 using UnityEngine;
 using UnityStandardAssets.Vehicles.Car;
 

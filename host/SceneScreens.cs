@@ -1,4 +1,4 @@
-// The host's scene: The pause map, options, tracker, TV remote and death screens (issue 9).
+// The host's scene: The pause map, options, tracker, TV remote and death screens.
 // The options screen's close button is MenuMainLoop.HelpOff (it hides the options and, in a game, calls MainLoop.OptionsClosed).
 using UnityEngine;
 using UnityEngine.AI;

@@ -1,4 +1,4 @@
-// The host's scene: The tutorial's objects (issue 10).
+// The host's scene: The tutorial's objects.
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;

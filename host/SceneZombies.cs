@@ -1,4 +1,4 @@
-// The host's scene: The zombie modes' civilians and zombies (issue 6).
+// The host's scene: The zombie modes' civilians and zombies.
 using UnityEngine;
 using UnityEngine.AI;
 

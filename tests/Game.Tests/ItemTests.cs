@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Items, pick-ups, quests and the world around the ranger (issue 8).
+// Items, pick-ups, quests and the world around the ranger.
 public class ItemTests : TestScene
 {
 	GameScene scene;
@@ -14,7 +14,7 @@ public class ItemTests : TestScene
 		scene.Click("MenuMainLoop.Play");
 		scene.Frames(30);
 		human = scene.Get<AIHumanCharacterController>();
-		// The animals stand still: these jobs are the items'.
+		// The animals stand still: these tests are the items'.
 		scene.Command("send MakePause 100");
 	}
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The pause map, options, tracker, death and continue screens, the ad services and the TV remote (issue 9).
+// The pause map, options, tracker, death and continue screens, the ad services and the TV remote.
 public class ScreenTests : TestScene
 {
 	GameScene scene;

@@ -209,7 +209,7 @@ public partial class GameScene
 	{
 		if (type == typeof(GameObject)) return obj;
 		if (type == typeof(Transform)) return obj.transform;
-		Component component = (Component)obj.GetComponent(type);
+		Component component = obj.GetComponent(type);
 		if (component == null) component = obj.AddComponent(type);
 		return component;
 	}

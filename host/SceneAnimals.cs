@@ -370,7 +370,7 @@ public partial class GameScene
 		source.SetActive(false);
 		for (int i = 1; i < count; i++)
 		{
-			GameObject copy = (GameObject)UnityEngine.Object.Instantiate(source, source.transform.position, source.transform.rotation);
+			GameObject copy = UnityEngine.Object.Instantiate(source, source.transform.position, source.transform.rotation);
 			copy.name = source.name;
 			copy.transform.parent = AnimalsObj.transform;
 			herd[i] = copy.GetComponent<T>();

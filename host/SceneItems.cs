@@ -88,27 +88,27 @@ public partial class GameScene
 		PickUpPlaces(human.SupplyTentGunClipObj, human.SupplyTentGunClipTrans, human.SupplyTentGunClipTentNo, 13, TentAt);
 		PickUpPlaces(human.SupplyTentMediKitObj, human.SupplyTentMediKitTrans, human.SupplyTentMediKitTentNo, 13, TentAt);
 		PickUpPlaces(human.SupplyTentQuestScrollObj, human.SupplyTentQuestScrollTrans, human.SupplyTentQuestScrollTentNo, 13, TentAt);
-		for (int i = 0; i < 5; i++) human.QuestScrollTrans[i].gameObject.SetActive(false);
-		for (int i = 0; i < 7; i++) human.ShackObj[i].transform.position = ShackAt(i);
-		for (int i = 0; i < 13; i++) human.SupplyTentObj[i].transform.position = TentAt(i);
+		for (int i = 0; i < human.QuestScrollTrans.Length; i++) human.QuestScrollTrans[i].gameObject.SetActive(false);
+		for (int i = 0; i < human.ShackObj.Length; i++) human.ShackObj[i].transform.position = ShackAt(i);
+		for (int i = 0; i < human.SupplyTentObj.Length; i++) human.SupplyTentObj[i].transform.position = TentAt(i);
 
 		// Treasure chest, its rewards rising out of it, and its 35 places; the bottle and its 63 places.
 		human.TreasureChestObj = human.TreasureChestTransform.gameObject;
 		human.TreasureChestAnimation = human.TreasureChestObj.AddComponent<Animation>();
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < human.TreasureChestRewardsObj.Length; i++)
 		{
 			human.TreasureChestRewardsObj[i] = human.TreasureChestRewardTrans[i].gameObject;
 			human.TreasureChestRewardTrans[i].parent = human.TreasureChestTransform;
 			human.TreasureChestRewardTrans[i].localPosition = new Vector3(i * 0.3f - 0.45f, 0f, 0f);
 		}
-		for (int i = 0; i < 35; i++)
+		for (int i = 0; i < human.TreasureChestSpwanTrans.Length; i++)
 		{
 			human.TreasureChestSpwanTrans[i].position = new Vector3(80f + 40f * (i % 7), 0f, 80f + 60f * (i / 7));
 			human.TreasureChest4x4SpwanTrans[i].position = new Vector3(-120f + 35f * (i % 7), 0f, -20f + 10f * (i / 7));
 		}
 		human.BottleObj = human.BottleTransform.gameObject;
 		human.BottleMessageIconObj = human.BottleMessageIconTrans.gameObject;
-		for (int i = 0; i < 63; i++)
+		for (int i = 0; i < human.BottleSpwanTrans.Length; i++)
 		{
 			human.BottleSpwanTrans[i].position = new Vector3(30f + 25f * (i % 9), 0f, 200f + 30f * (i / 9));
 			human.BottleSpwan4x4Trans[i].position = new Vector3(-130f + 25f * (i % 9), 0f, -25f + 10f * (i / 9));
@@ -119,13 +119,13 @@ public partial class GameScene
 		// The daily tweet: the messages that the share host posts (English) and the bottle's scroll shows (in each language), the rewards by streak.
 		string[][] bottleMessages = { human.PostMessages0String, human.PostMessages1String, human.PostMessages2String, human.PostMessages3String,
 			human.PostMessages4String, human.PostMessages5String, human.PostMessages6String, human.PostMessages7String, human.PostMessages8String };
-		for (int l = 0; l < bottleMessages.Length; l++) Array.Copy(PostMessages[l], bottleMessages[l], 15);
-		Array.Copy(PostMessages[0], human.PostMessagesString, 15);
-		Array.Copy(PostMessages[0], Get<AndroidFacebookHost>().PostMessagesString, 15);
+		for (int l = 0; l < bottleMessages.Length; l++) Array.Copy(PostMessages[l], bottleMessages[l], PostMessages[l].Length);
+		Array.Copy(PostMessages[0], human.PostMessagesString, PostMessages[0].Length);
+		Array.Copy(PostMessages[0], Get<AndroidFacebookHost>().PostMessagesString, PostMessages[0].Length);
 		// The message and the rewards are shown on the tweet scroll.
 		human.TweetMessageLabel.transform.parent = human.TweetObj.transform;
 		foreach (Text label in human.TweetRewardLabel) label.transform.parent = human.TweetObj.transform;
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < human.DayRewardMin.Length; i++)
 		{
 			human.DayRewardMin[i] = 10 + 5 * i;
 			human.DayRewardMax[i] = 20 + 5 * i;
@@ -138,9 +138,9 @@ public partial class GameScene
 		human.CampFireDropTransPo.localPosition = new Vector3(0f, 1f, 1.5f);
 		float[] lightStart = { 0f, -10f, -5f, 0f, 5f, 10f };
 		float[] lightEnd = { 10f, 20f, 30f, 40f, 50f, 60f };
-		Array.Copy(lightStart, human.CampLightStart, 6);
-		Array.Copy(lightEnd, human.CampLightEnd, 6);
-		for (int i = 0; i < 3; i++)
+		Array.Copy(lightStart, human.CampLightStart, lightStart.Length);
+		Array.Copy(lightEnd, human.CampLightEnd, lightEnd.Length);
+		for (int i = 0; i < human.CollectLogObj.Length; i++)
 		{
 			human.CollectLogObj[i] = human.CollectLogTransform[i].gameObject;
 			human.LogIconTrans[i].parent = human.CollectLogTransform[i];
@@ -162,7 +162,7 @@ public partial class GameScene
 
 		// Mines: three to throw (1-3), each body one object; the animals measure from them.
 		human.ProxMineYForce = 150f;
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < human.ProxMineObj.Length; i++)
 		{
 			human.ProxMineObj[i] = human.ProxMineTransform[i].gameObject;
 			human.ProxMineRigidBody[i] = Body(human.ProxMineObj[i], human.ProxMineRigidBody[i]);
@@ -171,7 +171,7 @@ public partial class GameScene
 		}
 
 		// Bones: each body one object, hidden until a kill drops them.
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < human.BoneObj.Length; i++)
 		{
 			human.BoneObj[i] = human.BoneTransform[i].gameObject;
 			human.BoneRigidbody[i] = Body(human.BoneObj[i], human.BoneRigidbody[i]);
@@ -227,12 +227,12 @@ public partial class GameScene
 		main.ParachuteBoxStartTrans.parent = main.ParachuteTransform;
 		main.ParachuteBoxStartTrans.localPosition = new Vector3(0f, -0.75f, 0f);
 		main.ParachuteBoxObj = main.ParachuteBoxTransform.gameObject;
-		for (int i = 0; i < 12; i++)
+		for (int i = 0; i < main.ParachuteBoxPartsTransform.Length; i++)
 		{
 			main.ParachuteBoxPartsTransform[i].parent = main.ParachuteBoxTransform;
 			main.ParachuteBoxPartsRigidbody[i] = Body(main.ParachuteBoxPartsTransform[i].gameObject, main.ParachuteBoxPartsRigidbody[i]);
 		}
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < main.ParachuteRewardsObj.Length; i++)
 		{
 			main.ParachuteRewardsObj[i] = main.ParachuteRewardsTransform[i].gameObject;
 			main.ParachuteRewardsRigidbody[i] = Body(main.ParachuteRewardsObj[i], main.ParachuteRewardsRigidbody[i]);

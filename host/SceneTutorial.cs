@@ -83,7 +83,7 @@ public partial class GameScene
 		TutorialPlace(star.AllBottlesObj, parts, TutorialTargets + new Vector3(0f, 1.5f, 6f));
 		Rigidbody[][] pieces = { null, star.Bottle1RigidBody, star.Bottle2RigidBody, star.Bottle3RigidBody };
 		Transform[][] pieceTransforms = { null, star.Bottle1Transform, star.Bottle2Transform, star.Bottle3Transform };
-		for (int i = 1; i < 4; i++)
+		for (int i = 1; i < pieces.Length; i++)
 		{
 			Vector3 at = TutorialTargets + new Vector3((i - 2) * 2f, 1.5f, 6f);
 			TutorialPlace(star.BottleObj[i], star.AllBottlesObj.transform, at);
@@ -93,7 +93,7 @@ public partial class GameScene
 			// SetUp puts the smash effect where its bottle stands.
 			star.BottleSmashObj[i].transform.parent = star.AllBottlesObj.transform;
 			star.BottleSmashTransform[i] = star.BottleSmashObj[i].transform;
-			for (int j = 0; j < 25; j++)
+			for (int j = 0; j < pieces[i].Length; j++)
 			{
 				pieces[i][j].transform.parent = star.BottleSmashTransform[i];
 				pieceTransforms[i][j] = pieces[i][j].transform;
@@ -116,7 +116,7 @@ public partial class GameScene
 		Transform[][] pickUpTransforms = { star.PickUpGasTransform, star.PickUpGunClipsTransform, star.PickUpMediTransform, star.PickUpScrollsTransform };
 		int[] pickUpCounts = { 3, 3, 1, 3 };
 		int ring = 0;
-		for (int kind = 0; kind < 4; kind++)
+		for (int kind = 0; kind < pickUps.Length; kind++)
 		{
 			for (int i = 0; i < pickUpCounts[kind]; i++, ring++)
 			{
@@ -133,7 +133,7 @@ public partial class GameScene
 		zombies.AllZombieObj.SetActive(false);
 		Animation[] zombieAnimations = { zombies.Zombie1Animation, zombies.Zombie2Animation, zombies.Zombie3Animation };
 		GameObject[] zombieCols = { zombies.Zombie1ColObj, zombies.Zombie2ColObj, zombies.Zombie3ColObj };
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < zombieAnimations.Length; i++)
 		{
 			TutorialPlace(zombieAnimations[i].gameObject, zombies.AllZombieObj.transform, TutorialTargets + new Vector3((i - 1) * 5f, 0f, 20f));
 			zombieAnimations[i]["Zomb_Die3"].length = 2f;

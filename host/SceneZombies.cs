@@ -48,7 +48,7 @@ public partial class GameScene
 		// The jeep's four passenger seats (shared by name with the ranger script's) ride on its body: one beside the driver, three behind.
 		Transform jeep = Get<CarMain>().JeepTransform;
 		Vector3[] seats = { Vector3.zero, new Vector3(0.4f, 0.8f, 0f), new Vector3(-0.5f, 0.9f, -1.1f), new Vector3(0f, 0.9f, -1.1f), new Vector3(0.5f, 0.9f, -1.1f) };
-		for (int i = 1; i < 5; i++)
+		for (int i = 1; i < seats.Length; i++)
 		{
 			Place(characters.JeepPoObj[i].transform, jeep.gameObject, seats[i]);
 			Place(characters.JeepPoTrans[i], jeep.gameObject, seats[i]);

@@ -24,12 +24,12 @@ public class TutorialTests : TestScene
 		GameObject[] speech = { star.SpeechGasObj, star.SpeechGasObj, star.SpeechGasObj, star.SpeechGunClipsObj, star.SpeechGunClipsObj, star.SpeechGunClipsObj, star.SpeechMediKitsObj, star.SpeechScrollsObj, star.SpeechScrollsObj };
 		Transform[] at = { star.PickUpGasTransform[0], star.PickUpGasTransform[1], star.PickUpGasTransform[2], star.PickUpGunClipsTransform[0], star.PickUpGunClipsTransform[1], star.PickUpGunClipsTransform[2], star.PickUpMediTransform[0], star.PickUpScrollsTransform[0], star.PickUpScrollsTransform[1], star.PickUpScrollsTransform[2] };
 		scene.Command("walk " + GameScene.TutorialTent.x + " " + GameScene.TutorialTent.z);
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < at.Length; i++)
 		{
 			scene.Command("walk " + at[i].position.x + " " + at[i].position.z);
 			Assert.False(at[i].gameObject.activeSelf);
 			Assert.Equal(i + 1, star.PickUpCount);
-			if (i < 9) Assert.True(speech[i].activeSelf, "caption of pick-up " + i);
+			if (i < speech.Length) Assert.True(speech[i].activeSelf, "caption of pick-up " + i);
 		}
 		Assert.True(star.ArcheryDid);
 		Assert.True(star.SpeechArcheryObj.activeSelf);

@@ -1,4 +1,4 @@
-// The host's scene: The animals, their spawns and the award chain (issue 5).
+// The host's scene: The animals, their spawns and the award chain.
 using System;
 using UnityEngine;
 using UnityEngine.AI;
@@ -370,7 +370,7 @@ public partial class GameScene
 		source.SetActive(false);
 		for (int i = 1; i < count; i++)
 		{
-			GameObject copy = (GameObject)UnityEngine.Object.Instantiate(source, source.transform.position, source.transform.rotation);
+			GameObject copy = UnityEngine.Object.Instantiate(source, source.transform.position, source.transform.rotation);
 			copy.name = source.name;
 			copy.transform.parent = AnimalsObj.transform;
 			herd[i] = copy.GetComponent<T>();
